@@ -226,6 +226,22 @@ namespace Knuckles
 			return buffer;
 		}
 
+		/// <summary>
+		/// The picture of the current page of a talk, or null once the talk has ended.
+		/// </summary>
+		private Image ChatWithNPC(int npc)
+		{
+			throw new NotImplementedException("Conversations: Game.ChatWithNPC");
+		}
+
+		/// <summary>
+		/// The player menu's logic and drawing for one frame.
+		/// </summary>
+		private void DoPlayerMenu()
+		{
+			throw new NotImplementedException("The player menu: Game.DoPlayerMenu");
+		}
+
 		private void LoadChatGraphics()
 		{
 			// This order fixes the indices GetChatPic returns. Reordering the list changes which

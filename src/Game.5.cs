@@ -459,7 +459,7 @@ namespace Knuckles
                                 gameValues[7] = 1;
                                 // The player is hidden during scene 7 and made to stand again when
                                 // scene 8 starts on Map72.
-                                player.State = (int)GameCharacter.Sta.Disappeared;
+                                player.State = (int)GameCharacter.Sta.Invisible;
                                 return 7;
                         }
                         // Scene 8 has no position test, so it starts as soon as Map72 is entered

@@ -979,8 +979,8 @@ namespace Knuckles {
                 SelectLanguage();
             }
 
-            DoAll();
-            Close();
+            // The loop starts once the form is up, so its window is shown first.
+            BeginInvoke(new MethodInvoker(delegate { DoAll(); Close(); }));
         }
 
         /// <summary>

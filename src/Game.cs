@@ -23,65 +23,6 @@ namespace Knuckles
 		private const int SLEEP = 55;
 		public const int TILE_HEIGHT = 32, TILE_WIDTH = 32;
 
-		// Enums
-		#region Enums
-		/// <summary>
-		/// Game states.
-		/// </summary>
-		public enum GameState
-		{
-			World,
-			Battle,
-			PlayerMenu,
-			Inn,
-			TheEnd
-		}
-		/// <summary>
-		/// World states.
-		/// </summary>
-		public enum WorldSta
-		{
-			Roaming,
-			Chatting,
-			Shopping
-		}
-		/// <summary>
-		/// Player menu states.
-		/// </summary>
-		public enum PlayerMenuSta
-		{
-			Initial,
-			Using,
-			Studying,
-			Stats,
-			Exiting
-		}
-		/// <summary>
-		/// Language.
-		/// </summary>
-		public enum Lang
-		{
-			English,
-			Japanese,
-			Mandarin
-		}
-		/// <summary>
-		/// Key presses.
-		/// </summary>
-		public struct KeyPre
-		{
-			public bool Up;
-			public bool Down;
-			public bool Left;
-			public bool Right;
-			public bool EnterSpace;
-			public bool Enter;
-			public bool Space;
-			public bool Escape;
-			public bool Backspace;
-			public bool PauseButton;
-		}
-		#endregion
 		// Variables
 		#region Variables
 		private System.Drawing.Bitmap trueScreen;
@@ -420,6 +361,13 @@ namespace Knuckles
 					graphics.DrawImageUnscaled(tempBitmap, 0, 0);
 				}
 			}
+		}
+		/// <summary>
+		/// The world's logic for one frame.
+		/// </summary>
+		private void DoWorld()
+		{
+			throw new NotImplementedException("The world loop: Game.DoWorld");
 		}
 		#endregion
 		#region Key Inputs

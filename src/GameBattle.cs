@@ -889,7 +889,7 @@ namespace Knuckles
 					int pos2 = 0;
 					noNewlyEncountered = 0;
 					newlyEncounteredCharacters = new BattleCharacter[0];
-					if (GameContent.JapaneseType == GameContent.JapaneseTyp.KnowNoKana)
+					if (GameContent.JapaneseType == GameContent.JapaneseTyp.Clueless)
 					{
 						if
 						(
@@ -2773,6 +2773,26 @@ namespace Knuckles
 				return true;
 			}
 			return false;
+		}
+
+		private bool ShowAnswerCorrect(Bitmap buffer)
+		{
+			throw new NotImplementedException("Battle: ShowAnswerCorrect, ShowItemMenu, ShowEndBattle and Consolidation");
+		}
+
+		private bool ShowItemMenu(Bitmap buffer)
+		{
+			throw new NotImplementedException("Battle: ShowAnswerCorrect, ShowItemMenu, ShowEndBattle and Consolidation");
+		}
+
+		private bool ShowEndBattle(Bitmap buffer)
+		{
+			throw new NotImplementedException("Battle: ShowAnswerCorrect, ShowItemMenu, ShowEndBattle and Consolidation");
+		}
+
+		private void Consolidation()
+		{
+			throw new NotImplementedException("Battle: ShowAnswerCorrect, ShowItemMenu, ShowEndBattle and Consolidation");
 		}
 
 		private bool ShowAnswerIncorrect(Bitmap buffer)

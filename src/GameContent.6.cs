@@ -164,6 +164,11 @@ namespace Knuckles
 		/// <summary>
 		/// Initialises the Katakana and Hiragana arrays.
 		/// </summary>
+		private static void InitialiseKanji()
+		{
+			throw new System.NotImplementedException("Japanese content: the kanji list and the kana table");
+		}
+
 		private static void InitialiseKana()
 		{
 			// Each entry gives both the romanised reading and the name suffix, so "ka" yields

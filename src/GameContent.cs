@@ -29,6 +29,11 @@ namespace Knuckles
 		public static Kana[] HiraganaComb;
 		public static Character[] Kanji;
 
+		/// <summary>
+		/// What the player knows before a Japanese game: no kana (0 in a save) or all kana.
+		/// </summary>
+		public enum JapaneseTyp { Clueless, KnowAllKana };
+
 		public static JapaneseTyp JapaneseType;
 
 		private static string[,] kanaRelationship;

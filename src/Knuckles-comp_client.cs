@@ -20,6 +20,14 @@ namespace Knuckles
 			Battle
 		}
 
+		/// <summary>
+		/// The tile grid of a map, indexed [row, column].
+		/// </summary>
+		public static int[,] OriginalMap(int mapNo)
+		{
+			throw new System.NotImplementedException("World maps: GameMap.OriginalMap");
+		}
+
 		public static string OriginalBG(int mapNo)
 		{
 			switch (mapNo)
@@ -459,7 +467,7 @@ namespace Knuckles
 		public void CalcScreenX(int playerX, int playerScreenX, int playerRectangleWidth, int playerFrameWidth, int screenWidth)
 		{
 			int frameWidth;
-			if (state != Sta.SitDown)
+			if (state != (int)Sta.Invisible)
 			{
 				frameWidth = Show().Width;
 			}
@@ -469,7 +477,7 @@ namespace Knuckles
 			}
 
 			// Centres the NPC frame on its collision rectangle, measured from the player's screen
-			// position. A sitting NPC uses frame width 0, so Show() is not called for it.
+			// position. An invisible NPC uses frame width 0, so Show() is not called for it.
 			screenX = playerScreenX + (x - playerX) + (playerFrameWidth - playerRectangleWidth) / 2 - (frameWidth - rectangle.Width) / 2;
 
 			if ((screenX + frameWidth < 0) || (screenX - frameWidth > screenWidth))
@@ -483,7 +491,7 @@ namespace Knuckles
 		public void CalcScreenY(int playerY, int playerScreenY, int playerRectangleHeight, int playerFrameHeight, int screenHeight)
 		{
 			int frameHeight;
-			if (state != Sta.SitDown)
+			if (state != (int)Sta.Invisible)
 			{
 				frameHeight = Show().Height;
 			}
@@ -504,20 +512,21 @@ namespace Knuckles
 
 		/// <summary>
 		/// Each letter appears to be one possible movement choice. Repeating a letter makes it more
-		/// likely, for example 6 of Yui's 12 letters are 'W'.
+		/// likely, for example 6 of a Chao's 12 letters are 'W'.
 		/// </summary>
 		public string InitialMovementString()
 		{
-			switch (type)
+			switch ((Typ)type)
 			{
-				case Typ.Yui:
+				case Typ.Chao:
+				case Typ.HeroChao:
 					return "UDLRSSWWWWWW";
 				case Typ.Knuckles:
 					return "UDLRSWWW";
-				case Typ.GrowingPlant1:
-				case Typ.GrowingPlant2:
-				case Typ.GrowingPlant3:
-				case Typ.GrowingPlant4:
+				case Typ.LeftRightChaoOrange:
+				case Typ.LeftRightChaoBlue:
+				case Typ.LeftRightChaoPink:
+				case Typ.LeftRightChaoRed:
 					return "LRSSWWWWWWW";
 				default:
 					return "S";
@@ -540,6 +549,10 @@ namespace Knuckles
 	public class GamePlayer : GameCharacter
 	{
 		public const int MAX_PLAYER_LIFE = 1000;
+		/// <summary>
+		/// The directions as the int values that Direction takes.
+		/// </summary>
+		public const int UP = (int)Dir.Up, DOWN = (int)Dir.Down, LEFT = (int)Dir.Left, RIGHT = (int)Dir.Right;
 
 		private int chattingWith;
 		private int noWordsEncountered;
@@ -565,10 +578,10 @@ namespace Knuckles
 		{
 			chattingWith = -1;
 			noWordsEncountered = 0;
-			// For the Onna type every kana count starts at 0. Otherwise the whole kana sets count
+			// For a Clueless player every kana count starts at 0. Otherwise the whole kana sets count
 			// as already encountered, and their Info entries are set to 4 below so they count as
 			// learnt.
-			if (GameContent.JapaneseType == GameContent.JapaneseTyp.Onna)
+			if (GameContent.JapaneseType == GameContent.JapaneseTyp.Clueless)
 			{
 				noKatakanaEncountered = 0;
 				noHiraganaEncountered = 0;
@@ -600,7 +613,7 @@ namespace Knuckles
 				InfoKatakana = new int[GameContent.NoKatakana];
 				for (int i = 0; i < GameContent.NoKatakana; i++)
 				{
-					if (GameContent.JapaneseType == GameContent.JapaneseTyp.Onna)
+					if (GameContent.JapaneseType == GameContent.JapaneseTyp.Clueless)
 					{
 						InfoKatakana[i] = 0;
 					}
@@ -612,7 +625,7 @@ namespace Knuckles
 				InfoHiragana = new int[GameContent.NoHiragana];
 				for (int i = 0; i < GameContent.NoHiragana; i++)
 				{
-					if (GameContent.JapaneseType == GameContent.JapaneseTyp.Onna)
+					if (GameContent.JapaneseType == GameContent.JapaneseTyp.Clueless)
 					{
 						InfoHiragana[i] = 0;
 					}
@@ -624,7 +637,7 @@ namespace Knuckles
 				InfoKatakanaComb = new int[GameContent.NoKatakanaComb];
 				for (int i = 0; i < GameContent.NoKatakanaComb; i++)
 				{
-					if (GameContent.JapaneseType == GameContent.JapaneseTyp.Onna)
+					if (GameContent.JapaneseType == GameContent.JapaneseTyp.Clueless)
 					{
 						InfoKatakanaComb[i] = 0;
 					}
@@ -636,7 +649,7 @@ namespace Knuckles
 				InfoHiraganaComb = new int[GameContent.NoHiraganaComb];
 				for (int i = 0; i < GameContent.NoHiraganaComb; i++)
 				{
-					if (GameContent.JapaneseType == GameContent.JapaneseTyp.Onna)
+					if (GameContent.JapaneseType == GameContent.JapaneseTyp.Clueless)
 					{
 						InfoHiraganaComb[i] = 0;
 					}
