@@ -2739,7 +2739,7 @@ namespace Knuckles
 					// on either side. Pass 2 compares both after GameContent.ToRoumaji. A match in
 					// any pass makes the answer correct. flag3 keeps the index of the reading that
 					// matched, so the result list can highlight it.
-					for (int kind = 0; kind < 3; kind++)
+					for (int kind = 0; kind < 3 && state != Game.BattleSta.AnswerCorrect; kind++)
 					{
 						for (int i = 0; i < list.Length; i++)
 						{
