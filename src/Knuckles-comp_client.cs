@@ -21,11 +21,115 @@ namespace Knuckles
 		}
 
 		/// <summary>
-		/// The tile grid of a map, indexed [row, column].
+		/// The tile grid of a map, indexed [row, column]: its size, floor tile and exit cells.
 		/// </summary>
 		public static int[,] OriginalMap(int mapNo)
 		{
-			throw new System.NotImplementedException("World maps: GameMap.OriginalMap");
+			switch (mapNo)
+			{
+				case 1: return Room(40, 35, 23, new int[] {6, 25, 7, 25, 24, 29, 25, 29, 26, 22, 27, 22, 30, 31, 31, 31, 35, 2, 36, 2});
+				case 2: return Room(8, 9, 23, new int[] {4, 8});
+				case 3: return Room(8, 11, 23, new int[] {6, 10});
+				case 4: return Room(8, 11, 23, new int[] {0, 9}, 0, 8);
+				case 5: return Room(8, 14, 15, new int[] {2, 7, 4, 13}, 3, 13);
+				case 6: return Room(22, 35, 15, new int[] {2, 4, 2, 34, 21, 1, 21, 8}, 1, 34);
+				case 7: return Room(16, 14, 15, new int[] {2, 0, 14, 13}, 1, 0, 13, 13);
+				case 8: return Room(18, 11, 15, new int[] {2, 1, 2, 9, 16, 10}, 15, 10);
+				case 9: return Room(29, 12, 15, new int[] {2, 11, 27, 0}, 1, 11, 26, 0);
+				case 10: return Room(23, 22, 15, new int[] {5, 21, 21, 0}, 20, 0);
+				case 11: return Room(16, 13, 15, new int[] {1, 0, 14, 12}, 13, 12);
+				case 12: return Room(85, 40, 23, new int[] {20, 16, 21, 16, 24, 7, 24, 24, 25, 7, 25, 24, 29, 15, 30, 15, 30, 32, 31, 32, 32, 6, 33, 6, 73, 9, 74, 9, 77, 30, 78, 17, 78, 30, 79, 17});
+				case 13: return Room(8, 9, 23, new int[] {4, 8});
+				case 14: return Room(8, 11, 23, new int[] {4, 10});
+				case 15: return Room(8, 10, 23, new int[] {2, 9});
+				case 16: return Room(8, 10, 23, new int[] {4, 9});
+				case 17: return Room(8, 14, 15, new int[] {2, 13, 5, 0}, 1, 13);
+				case 18: return Room(28, 23, 15, new int[] {0, 21, 27, 9}, 0, 20);
+				case 19: return Room(31, 10, 5, new int[] {0, 1, 29, 9}, 1, 0, 2, 0, 3, 0, 28, 9);
+				case 20: return Room(8, 9, 15, new int[] {2, 5}, 1, 0, 2, 0, 3, 0);
+				case 21: return Room(8, 9, 23, new int[] {2, 8});
+				case 22: return Room(8, 11, 23, new int[] {4, 10});
+				case 23: return Room(8, 10, 23, new int[] {2, 9, 3, 3});
+				case 24: return Room(13, 16, 15, new int[] {0, 7, 1, 7, 7, 0, 7, 15, 12, 8});
+				case 25: return Room(13, 16, 15, new int[] {0, 7, 1, 7, 7, 0, 7, 15, 12, 8});
+				case 26: return Room(13, 16, 15, new int[] {0, 7, 1, 7, 7, 0, 7, 15, 12, 8});
+				case 27: return Room(8, 16, 15, new int[] {1, 0, 1, 15, 7, 8}, 0, 1);
+				case 28: return Room(20, 14, 15, new int[] {2, 1, 19, 3});
+				case 29: return Room(45, 32, 15, new int[] {12, 31, 2, 6, 30, 4, 31, 4, 37, 25, 38, 25, 39, 18, 40, 7, 40, 18, 41, 7}, 11, 31);
+				case 30: return Room(8, 9, 23, new int[] {3, 8});
+				case 31: return Room(8, 11, 23, new int[] {4, 10});
+				case 32: return Room(8, 10, 23, new int[] {2, 9});
+				case 33: return Room(8, 10, 23, new int[] {2, 9});
+				case 34: return Room(20, 17, 15, new int[] {18, 0}, 17, 0);
+				case 35: return Room(30, 34, 15, new int[0]);
+				case 36: return Room(30, 29, 15, new int[0]);
+				case 37: return Room(30, 29, 15, new int[0]);
+				case 38:
+					// The side strips reach only the rows that the shifts into map 39 land on.
+					int[,] map38 = Room(30, 29, 15, new int[0]);
+					for (int row = 1; row < 18; row++)
+					{
+						for (int column = 1; column < 8; column++)
+							map38[row, column] = 1;
+						map38[row, 28] = 1;
+					}
+					return map38;
+				case 39: return Room(30, 17, 15, new int[] {23, 16}, 22, 16);
+				case 40: return Room(58, 44, 23, new int[] {8, 7, 9, 7, 11, 28, 12, 28, 27, 22, 28, 22, 32, 22, 33, 22});
+				case 41: return Room(15, 11, 23, new int[] {2, 10, 3, 10, 10, 10, 11, 10});
+				case 42: return Room(39, 9, 5, new int[] {2, 8, 11, 0, 38, 1}, 1, 8, 10, 0);
+				case 43: return Room(18, 47, 15, new int[] {2, 0, 8, 46}, 1, 0, 7, 46);
+				case 44: return Room(18, 22, 15, new int[] {2, 6, 2, 14, 16, 21}, 15, 21);
+				case 45: return Room(21, 21, 15, new int[] {2, 12, 19, 1, 19, 20}, 18, 20);
+				case 46: return Room(67, 8, 15, new int[] {2, 1, 2, 7, 66, 5}, 1, 7);
+				case 47: return Room(21, 11, 5, new int[] {19, 0}, 18, 0);
+				case 48: return Room(21, 11, 15, new int[] {19, 10}, 18, 10);
+				case 49: return Room(34, 8, 23, new int[] {7, 7, 8, 7, 30, 7, 31, 7}, 9, 7, 10, 0, 11, 0, 12, 0, 13, 0);
+				case 50: return Room(22, 8, 15, new int[] {2, 1, 21, 2});
+				case 51: return Room(51, 76, 23, new int[] {5, 6, 5, 37, 6, 6, 6, 16, 6, 37, 7, 16, 7, 75, 8, 56, 8, 75, 9, 56, 12, 47, 13, 47, 16, 10, 16, 37, 16, 50, 17, 10, 17, 37, 17, 50, 19, 21, 20, 21, 22, 40, 23, 40, 25, 30, 25, 49, 26, 30, 26, 49, 34, 49, 35, 49, 41, 35, 42, 35, 44, 72, 45, 72}, 0, 0, 1, 0, 9, 75);
+				case 52: return Room(8, 9, 23, new int[] {3, 8});
+				case 53: return Room(12, 11, 23, new int[] {8, 10});
+				case 54: return Room(8, 10, 23, new int[] {3, 9});
+				case 55: return Room(8, 10, 23, new int[] {3, 9});
+				case 56: return Room(8, 10, 23, new int[] {3, 9});
+				case 57: return Room(8, 10, 23, new int[] {3, 9});
+				case 58: return Room(8, 10, 23, new int[] {3, 9});
+				case 59: return Room(8, 10, 23, new int[] {1, 9});
+				case 60: return Room(8, 10, 23, new int[] {4, 9});
+				case 61: return Room(8, 10, 23, new int[] {4, 9});
+				case 62: return Room(8, 10, 23, new int[] {1, 9});
+				case 63: return Room(8, 9, 23, new int[] {3, 8});
+				case 64: return Room(55, 23, 5, new int[] {53, 22}, 52, 22);
+				case 65: return Room(8, 24, 15, new int[] {5, 0, 5, 23}, 4, 0, 4, 23);
+				case 66: return Room(54, 23, 5, new int[] {0, 1, 18, 0}, 17, 0, 20, 0, 21, 0, 22, 0);
+				case 67: return Room(8, 8, 23, new int[] {5, 3});
+				case 68: return Room(27, 22, 15, new int[] {2, 1, 13, 20, 14, 20, 22, 19, 23, 19, 26, 2}, 14, 21);
+				case 69: return Room(33, 8, 15, new int[] {32, 2});
+				case 70: return Room(8, 9, 23, new int[] {3, 8});
+				case 71: return Room(8, 11, 23, new int[] {5, 10});
+				case 72: return Room(51, 76, 23, new int[] {7, 75, 8, 75, 34, 49, 35, 49, 41, 35, 42, 35, 43, 36, 44, 14, 45, 14}, 0, 0, 1, 0, 9, 75);
+				case 73: return Room(100, 45, 23, new int[] {8, 7, 9, 7, 11, 28, 12, 28, 27, 22, 28, 22, 32, 22, 33, 22, 91, 35, 92, 28, 92, 35, 93, 28});
+				case 74: return Room(8, 9, 23, new int[] {3, 8});
+				case 75: return Room(8, 11, 23, new int[] {4, 10});
+				default: return Room(8, 8, 23, new int[0]);
+			}
+		}
+
+		/// <summary>
+		/// A map of width by height tiles: a ring of wall (tile 1) round the edge and floor inside,
+		/// with exit tiles (113) at the exits' column, row pairs and floor at the openings' ones.
+		/// </summary>
+		private static int[,] Room(int width, int height, int floor, int[] exits, params int[] openings)
+		{
+			int[,] map = new int[height, width];
+			for (int row = 0; row < height; row++)
+				for (int column = 0; column < width; column++)
+					map[row, column] = (row == 0 || column == 0 || row == height - 1 || column == width - 1) ? 1 : floor;
+			for (int i = 0; i < openings.Length; i += 2)
+				map[openings[i + 1], openings[i]] = floor;
+			for (int i = 0; i < exits.Length; i += 2)
+				map[exits[i + 1], exits[i]] = 113;
+			return map;
 		}
 
 		public static string OriginalBG(int mapNo)
