@@ -268,10 +268,12 @@ namespace Knuckles
 			// The player's rectangle size and sprite size are measured once, so every NPC is
 			// positioned relative to the player with the same values.
 			int noNPC = GameNPCs.Length;
+			// An invisible player has no frame of his own; his standing frame places everyone.
+			Bitmap playerFrame = player.Show() ?? new GameCharacter(0, 0, (GameCharacter.Typ)player.Type, GameCharacter.Sta.Standing, (GameCharacter.Dir)player.Direction).Show();
 			int width = player.Rectangle.Width;
-			int image = player.Show().Width;
+			int image = playerFrame.Width;
 			int height = player.Rectangle.Height;
-			int img = player.Show().Height;
+			int img = playerFrame.Height;
 			// Player coordinates
 			player.CalcScreenX(SCREEN_WIDTH);
 			player.CalcScreenY(SCREEN_HEIGHT);
@@ -363,11 +365,235 @@ namespace Knuckles
 			}
 		}
 		/// <summary>
-		/// The world's logic for one frame.
+		/// The world's logic for one frame: starting a game, cut scenes, talks, walking, exits,
+		/// random battles and the NPCs' wandering.
 		/// </summary>
 		private void DoWorld()
 		{
-			throw new NotImplementedException("The world loop: Game.DoWorld");
+			if (worldState == WorldSta.NewGame)
+			{
+				player = new GamePlayer(960, 1024, GameCharacter.Typ.Knuckles, GameCharacter.Sta.Standing, GameCharacter.Dir.Down, language);
+				mapNo = 1;
+				map = new GameMap(mapNo, SCREEN_WIDTH, SCREEN_HEIGHT);
+				SetUpMap(mapNo);
+				// Scene 1 is the opening; its first step places the player.
+				cutSceneNo = 1;
+				worldState = WorldSta.Roaming;
+			}
+			else if (worldState == WorldSta.FromSave)
+			{
+				try
+				{
+					if (!DoContinue())
+					{
+						// The form is closing.
+						continuing = false;
+						return;
+					}
+				}
+				catch (Exception e)
+				{
+					Cursor.Show();
+					MessageBox.Show(e.Message, "Error!");
+					forcedClose = true;
+					continuing = false;
+					Close();
+					return;
+				}
+				map = new GameMap(mapNo, SCREEN_WIDTH, SCREEN_HEIGHT);
+				SetUpMap(mapNo);
+				worldState = WorldSta.Roaming;
+			}
+
+			// Typed keys only count in battle.
+			lastKey = "";
+			GameTile.AnimateTiles();
+			player.Animate();
+			for (int i = 0; i < GameNPCs.Length; i++)
+				GameNPCs[i].Animate();
+			DoMisc();
+
+			if (worldState == WorldSta.Chatting)
+			{
+				// One page or one move of the selection per key press.
+				if (KeyPressed.EnterSpace || KeyPressed.Up || KeyPressed.Down)
+				{
+					if (allowChatInput)
+					{
+						allowChatInput = false;
+						if (KeyPressed.EnterSpace)
+							chatPage++;
+						else if (KeyPressed.Up && chatSelection > 0)
+							chatSelection--;
+						else if (KeyPressed.Down && chatSelection < noChatSelections - 1)
+							chatSelection++;
+					}
+				}
+				else
+					allowChatInput = true;
+				return;
+			}
+
+			if (cutSceneNo != -1)
+			{
+				DoCutScene();
+				// A scene walks its NPCs through walls and off the map.
+				for (int i = 0; i < GameNPCs.Length; i++)
+					if (GameNPCs[i].State == (int)GameCharacter.Sta.Walking)
+						Step(GameNPCs[i], GameNPCs[i].Direction);
+				return;
+			}
+
+			cutSceneNo = CheckForCutScene();
+			if (cutSceneNo != -1)
+				return;
+
+			if (KeyPressed.Escape)
+			{
+				KeyPressed.Escape = false;
+				state = GameState.PlayerMenu;
+				playerMenuState = PlayerMenuSta.Initial;
+				menuChanged = true;
+				return;
+			}
+
+			if (KeyPressed.EnterSpace)
+			{
+				if (allowChatInput)
+				{
+					allowChatInput = false;
+					Rectangle reach = Reach();
+					for (int i = 0; i < GameNPCs.Length; i++)
+					{
+						if (GameNPCs[i].State != (int)GameCharacter.Sta.Invisible && GameNPCs[i].Rectangle.IntersectsWith(reach))
+						{
+							player.State = (int)GameCharacter.Sta.Standing;
+							player.ChattingWith = i;
+							worldState = WorldSta.Chatting;
+							chatPage = 0;
+							chatSelection = 0;
+							noChatSelections = 0;
+							// The NPC turns to face the player.
+							GameNPCs[i].Direction = player.Direction ^ 1;
+							return;
+						}
+					}
+				}
+			}
+			else
+				allowChatInput = true;
+
+			int direction = KeyPressed.Up ? GamePlayer.UP : KeyPressed.Down ? GamePlayer.DOWN : KeyPressed.Left ? GamePlayer.LEFT : KeyPressed.Right ? GamePlayer.RIGHT : -1;
+			if (direction == -1)
+				player.State = (int)GameCharacter.Sta.Standing;
+			else
+			{
+				player.Direction = direction;
+				player.State = (int)GameCharacter.Sta.Walking;
+				int oldColumn = player.X / TILE_WIDTH, oldRow = player.Y / TILE_HEIGHT;
+				if (!Blocked(player, direction))
+				{
+					Step(player, direction);
+					GameMap.TileTyp tile = GameMap.TileType(player.X, player.Y, TILE_WIDTH, TILE_HEIGHT, map.Map, mapNo);
+					if (tile == GameMap.TileTyp.Teleport && (player.X / TILE_WIDTH != oldColumn || player.Y / TILE_HEIGHT != oldRow))
+						Teleport();
+					else if (tile == GameMap.TileTyp.GameStartEnd)
+					{
+						gameStartTileX = player.X / TILE_WIDTH;
+						gameStartTileY = player.Y / TILE_HEIGHT;
+					}
+					else if (tile == GameMap.TileTyp.GameOver)
+					{
+						player.X = gameStartTileX * TILE_WIDTH + (TILE_WIDTH - player.Rectangle.Width) / 2;
+						player.Y = gameStartTileY * TILE_HEIGHT + (TILE_HEIGHT - player.Rectangle.Height) / 2;
+					}
+					else if (tile == GameMap.TileTyp.Battle)
+					{
+						if (noSteps > 0)
+							noSteps--;
+						else if (Rnd.Next(BATTLE_CHANCE) == 0)
+							StartBattle(mapNo);
+					}
+					CheckTeleport();
+				}
+			}
+
+			// The NPCs wander by the letters of their movement strings.
+			for (int i = 0; i < GameNPCs.Length; i++)
+			{
+				GameNPC npc = GameNPCs[i];
+				if (npc.State == (int)GameCharacter.Sta.Invisible)
+					continue;
+				if (Rnd.Next(GameNPC.MOVEMENT_CHANGE_CHANCE) == 0)
+				{
+					switch (npc.MovementString[Rnd.Next(npc.MovementString.Length)])
+					{
+						case 'U': npc.Direction = GamePlayer.UP; break;
+						case 'D': npc.Direction = GamePlayer.DOWN; break;
+						case 'L': npc.Direction = GamePlayer.LEFT; break;
+						case 'R': npc.Direction = GamePlayer.RIGHT; break;
+						case 'S': npc.State = (int)GameCharacter.Sta.Standing; break;
+						case 'W': npc.State = (int)GameCharacter.Sta.Walking; break;
+					}
+				}
+				if (npc.State == (int)GameCharacter.Sta.Walking)
+				{
+					if (Blocked(npc, npc.Direction))
+						npc.State = (int)GameCharacter.Sta.Standing;
+					else
+						Step(npc, npc.Direction);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The player's Rectangle stretched 16 pixels in his facing direction: what he can talk to.
+		/// </summary>
+		private Rectangle Reach()
+		{
+			Rectangle reach = player.Rectangle;
+			switch (player.Direction)
+			{
+				case GamePlayer.UP: reach.Y -= 16; reach.Height += 16; break;
+				case GamePlayer.DOWN: reach.Height += 16; break;
+				case GamePlayer.LEFT: reach.X -= 16; reach.Width += 16; break;
+				default: reach.Width += 16; break;
+			}
+			return reach;
+		}
+
+		/// <summary>
+		/// Moves a character Speed pixels in a direction.
+		/// </summary>
+		private static void Step(GameCharacter character, int direction)
+		{
+			if (direction == GamePlayer.UP || direction == GamePlayer.DOWN)
+				character.Y += direction == GamePlayer.UP ? -character.Speed : character.Speed;
+			else
+				character.X += direction == GamePlayer.LEFT ? -character.Speed : character.Speed;
+		}
+
+		/// <summary>
+		/// True when a step of Speed pixels would put a corner of the character's Rectangle on a
+		/// Block tile, or its Rectangle on another visible character's.
+		/// </summary>
+		private bool Blocked(GameCharacter character, int direction)
+		{
+			Rectangle next = character.Rectangle;
+			if (direction == GamePlayer.UP || direction == GamePlayer.DOWN)
+				next.Offset(0, direction == GamePlayer.UP ? -character.Speed : character.Speed);
+			else
+				next.Offset(direction == GamePlayer.LEFT ? -character.Speed : character.Speed, 0);
+			foreach (Point corner in new Point[] { new Point(next.Left, next.Top), new Point(next.Right - 1, next.Top), new Point(next.Left, next.Bottom - 1), new Point(next.Right - 1, next.Bottom - 1) })
+				if (GameMap.TileType(corner.X, corner.Y, TILE_WIDTH, TILE_HEIGHT, map.Map, mapNo) == GameMap.TileTyp.Block)
+					return true;
+			GameCharacter[] others = new GameCharacter[GameNPCs.Length + 1];
+			GameNPCs.CopyTo(others, 0);
+			others[GameNPCs.Length] = player;
+			foreach (GameCharacter other in others)
+				if (other != character && other.State != (int)GameCharacter.Sta.Invisible && other.Rectangle.IntersectsWith(next))
+					return true;
+			return false;
 		}
 		#endregion
 		#region Key Inputs

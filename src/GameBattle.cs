@@ -2775,24 +2775,202 @@ namespace Knuckles
 			return false;
 		}
 
+		/// <summary>
+		/// The right answer hits the card: the card with its readings, the matched one (flag3)
+		/// highlighted under the OK picture, for a second or until Enter/Space; then the card
+		/// loses a point of life and the attack plays.
+		/// </summary>
 		private bool ShowAnswerCorrect(Bitmap buffer)
 		{
-			throw new NotImplementedException("Battle: ShowAnswerCorrect, ShowItemMenu, ShowEndBattle and Consolidation");
+			if (flag1 == 0)
+			{
+				flag1 = 1;
+				keyPressed.EnterSpace = false;
+				dateTimeThen = DateTime.Now;
+				int width = buffer.Width;
+				int height = buffer.Height;
+				Bitmap bitmap = ShowCard(currentCard, true);
+				string[] list = (language == Game.Lang.Japanese) ? battleCharacters[currentCard].Readings : battleWords[currentCard].Word.Lang2;
+				using (Graphics g = Graphics.FromImage(buffer))
+				{
+					g.DrawImageUnscaled(background, 0, 0);
+					ShowCardStack(g, width, height, currentCard);
+					ShowMain(g, width, height, 0);
+					ShowLife(g, width, height);
+					g.DrawImageUnscaled(bitmap, width / 28 * 5, 25);
+					Bitmap list2 = ShowList(list, flag3);
+					int listX = (width - list2.Width) / 2;
+					int listY = height - LIST_ABOVE - list2.Height;
+					g.DrawImageUnscaled(list2, listX, listY);
+					Bitmap bitmapOK = framesText[6];
+					g.DrawImageUnscaled(bitmapOK, listX + list2.Width / 16 * 5, listY - bitmapOK.Height / 4 * 3 - 10);
+					list2.Dispose();
+				}
+				return true;
+			}
+			if (DateTime.Now.Subtract(dateTimeThen).TotalSeconds >= 1 || keyPressed.EnterSpace)
+			{
+				keyPressed.EnterSpace = false;
+				cardLife[currentCard]--;
+				flag1 = 0;
+				flag2 = 0;
+				counter = 0;
+				state = Game.BattleSta.CardKilled;
+			}
+			return false;
 		}
 
+		/// <summary>
+		/// The "Articles" list: the items with the number owned; Up/Down move over the owned ones,
+		/// Enter uses the highlighted one and Escape goes back to the menu.
+		/// </summary>
 		private bool ShowItemMenu(Bitmap buffer)
 		{
-			throw new NotImplementedException("Battle: ShowAnswerCorrect, ShowItemMenu, ShowEndBattle and Consolidation");
+			int noItems = GameContent.Items.Length;
+			if (flag1 == 0)
+			{
+				// Start on the first item the player owns.
+				flag2 = 0;
+				while (flag2 < noItems - 1 && player.Items[flag2] == 0)
+				{
+					flag2++;
+				}
+				keyPressed.EnterSpace = false;
+			}
+			else if (keyPressed.Up || keyPressed.Down)
+			{
+				int step = keyPressed.Up ? noItems - 1 : 1;
+				do
+				{
+					flag2 = (flag2 + step) % noItems;
+				}
+				while (player.Items[flag2] == 0);
+				keyPressed.Up = false;
+				keyPressed.Down = false;
+			}
+			else if (keyPressed.EnterSpace)
+			{
+				keyPressed.EnterSpace = false;
+				itemUsed = flag2;
+				player.Items[flag2]--;
+				usingItem = true;
+				flag1 = 0;
+				flag2 = 0;
+				flag3 = 0;
+				counter = 0;
+				state = Game.BattleSta.CardKilled;
+				return false;
+			}
+			else if (keyPressed.Escape)
+			{
+				keyPressed.Escape = false;
+				flag1 = 0;
+				flag2 = 0;
+				counter = 0;
+				state = Game.BattleSta.PlayerMenu;
+				return false;
+			}
+			else
+			{
+				return false;
+			}
+
+			flag1 = 1;
+			int width = buffer.Width;
+			int height = buffer.Height;
+			string[] list = new string[noItems];
+			for (int i = 0; i < noItems; i++)
+			{
+				list[i] = GameContent.Items[i].Name + " x" + player.Items[i];
+			}
+			using (Graphics g = Graphics.FromImage(buffer))
+			{
+				g.DrawImageUnscaled(background, 0, 0);
+				ShowCardStack(g, width, height, -1);
+				ShowMain(g, width, height, 0);
+				ShowLife(g, width, height);
+				Bitmap list2 = ShowList(list, flag2);
+				g.DrawImageUnscaled(list2, (width - list2.Width) / 2, (height - list2.Height) / 2);
+				list2.Dispose();
+			}
+			return true;
 		}
 
+		/// <summary>
+		/// The battle is won: "Congratulations" and the money gained, for a few seconds or until
+		/// Enter/Space; then the result goes into the player.
+		/// </summary>
 		private bool ShowEndBattle(Bitmap buffer)
 		{
-			throw new NotImplementedException("Battle: ShowAnswerCorrect, ShowItemMenu, ShowEndBattle and Consolidation");
+			if (flag1 == 0)
+			{
+				flag1 = 1;
+				keyPressed.EnterSpace = false;
+				dateTimeThen = DateTime.Now;
+				int width = buffer.Width;
+				int height = buffer.Height;
+				Bitmap bitmap = framesText[3];
+				using (Graphics g = Graphics.FromImage(buffer))
+				{
+					g.DrawImageUnscaled(background, 0, 0);
+					ShowMain(g, width, height, 1);
+					ShowLife(g, width, height);
+					g.DrawImage(bitmap, (width - bitmap.Width * 2) / 2, height / 8, bitmap.Width * 2, bitmap.Height * 2);
+					ShowMessage(g, width, height, width / 9, height / 10 * 7, "Money gained: " + moneyGained + " M");
+				}
+				return true;
+			}
+			if (DateTime.Now.Subtract(dateTimeThen).TotalSeconds >= 3 || keyPressed.EnterSpace)
+			{
+				keyPressed.EnterSpace = false;
+				flag1 = 0;
+				Consolidation();
+				state = Game.BattleSta.BattleFinished;
+			}
+			return false;
 		}
 
+		/// <summary>
+		/// Puts the battle's result into the player: each card's learning record goes up a level
+		/// when it was answered right and down one (not below 0) when not; then the money.
+		/// </summary>
 		private void Consolidation()
 		{
-			throw new NotImplementedException("Battle: ShowAnswerCorrect, ShowItemMenu, ShowEndBattle and Consolidation");
+			for (int i = 0; i < noCards; i++)
+			{
+				int[] records;
+				int index;
+				int max = Game.MAX_CHARACTER_LEARNT_LEVEL;
+				if (language == Game.Lang.Japanese)
+				{
+					index = battleCharacters[i].Index;
+					switch (battleCharacters[i].Type)
+					{
+						case CharacterTyp.Katakana: records = player.InfoKatakana; break;
+						case CharacterTyp.Hiragana: records = player.InfoHiragana; break;
+						case CharacterTyp.KatakanaComb: records = player.InfoKatakanaComb; break;
+						case CharacterTyp.HiraganaComb: records = player.InfoHiraganaComb; break;
+						case CharacterTyp.KanjiCore: records = player.InfoKanjiCore; break;
+						case CharacterTyp.KanjiOn: records = player.InfoKanjiOn; break;
+						default: records = player.InfoKanjiKun; break;
+					}
+				}
+				else
+				{
+					index = battleWords[i].Index;
+					records = player.InfoWords;
+					max = Game.MAX_WORD_LEARNT_LEVEL;
+				}
+				if (cardCorrect[i])
+				{
+					records[index] = Math.Min(records[index] + 1, max);
+				}
+				else
+				{
+					records[index] = Math.Max(records[index] - 1, 0);
+				}
+			}
+			player.Money += moneyGained;
 		}
 
 		private bool ShowAnswerIncorrect(Bitmap buffer)

@@ -785,12 +785,15 @@ namespace Knuckles
 
 		public void CalcScreenX(int screenWidth)
 		{
-			screenX = screenWidth / 2 - (Show().Width - rectangle.Width) / 2;
+			// An invisible player keeps his last place on the screen.
+			if (Show() != null)
+				screenX = screenWidth / 2 - (Show().Width - rectangle.Width) / 2;
 		}
 
 		public void CalcScreenY(int screenHeight)
 		{
-			screenY = screenHeight / 2 - (Show().Height - rectangle.Height);
+			if (Show() != null)
+				screenY = screenHeight / 2 - (Show().Height - rectangle.Height);
 		}
 
 		public int ChattingWith
