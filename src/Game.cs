@@ -55,6 +55,8 @@ namespace Knuckles
 		private System.Drawing.Bitmap[] menuCharacters;
 		private System.Drawing.Bitmap menuBackground;
 		private System.Drawing.Bitmap lifeBar;
+		private string menuMessage;
+		private const int MENU_PER_PAGE = 8;
 		private System.Drawing.Bitmap pauseBuffer;
 		// Battle variables
 		public GameBattle battle;
