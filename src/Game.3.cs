@@ -309,7 +309,8 @@ namespace Knuckles
 					if (chatSelection == 0)
 					{
 						DoSave();
-						// The save dialog took the key releases.
+						// The save dialog took the focus and the key releases.
+						Focus();
 						KeyPressed = new KeyPre();
 					}
 					return EndChat();
@@ -627,7 +628,7 @@ namespace Knuckles
 					string learnt = (language == Lang.Japanese)
 						? "Kana: " + (player.NoKatakanaLearnt() + player.NoHiraganaLearnt() + player.NoKatakanaCombLearnt() + player.NoHiraganaCombLearnt()) + " of " + (player.NoKatakanaEncountered + player.NoHiraganaEncountered + player.NoKatakanaCombEncountered + player.NoHiraganaCombEncountered) + "  Kanji: " + player.NoKanjiLearnt() + " of " + player.NoKanjiEncountered
 						: "Words learnt: " + player.NoWordsLearnt() + " of " + player.NoWordsEncountered;
-					text = new string[] { "Items", language == Lang.Japanese ? "Characters" : "Word List", "Exit", "", "", "Life:", "Money: " + player.Money + " M", learnt };
+					text = new string[] { "Items", language == Lang.Japanese ? "Characters" : "Word List", "Exit", "", "", "Life: " + player.Life, "Money: " + player.Money + " M", learnt };
 					break;
 				case PlayerMenuSta.Items:
 					text = new string[GameContent.Items.Length + 2];
@@ -680,7 +681,7 @@ namespace Knuckles
 				if (playerMenuState == PlayerMenuSta.Main)
 				{
 					// The life bar, filled the way the battle fills it.
-					int barX = x + 60, barY = (int)(y + 9 + lineHeight * 5);
+					int barX = x + 100, barY = (int)(y + 9 + lineHeight * 5);
 					g.FillRectangle(Brushes.Green, barX + 5, barY + 2, player.Life * (lifeBar.Width - 10) / GamePlayer.MAX_PLAYER_LIFE + 1, lifeBar.Height - 4);
 					g.DrawImageUnscaled(lifeBar, barX, barY);
 				}

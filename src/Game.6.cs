@@ -1043,7 +1043,8 @@ namespace Knuckles {
                     System.Threading.Thread.Sleep(SLEEP);
                 }
             }
-            while (Created == true);
+            // A modal game form is only hidden when it closes.
+            while (Created == true && Visible);
         }
 
         /// <summary>

@@ -405,6 +405,8 @@ namespace Knuckles
 				map = new GameMap(mapNo, SCREEN_WIDTH, SCREEN_HEIGHT);
 				SetUpMap(mapNo);
 				worldState = WorldSta.Roaming;
+				// The file dialog took the focus.
+				Focus();
 			}
 
 			// Typed keys only count in battle.
