@@ -591,13 +591,10 @@ namespace Knuckles
 			foreach (Point corner in new Point[] { new Point(next.Left, next.Top), new Point(next.Right - 1, next.Top), new Point(next.Left, next.Bottom - 1), new Point(next.Right - 1, next.Bottom - 1) })
 				if (GameMap.TileType(corner.X, corner.Y, TILE_WIDTH, TILE_HEIGHT, map.Map, mapNo) == GameMap.TileTyp.Block)
 					return true;
-			GameCharacter[] others = new GameCharacter[GameNPCs.Length + 1];
-			GameNPCs.CopyTo(others, 0);
-			others[GameNPCs.Length] = player;
-			foreach (GameCharacter other in others)
-				if (other != character && other.State != (int)GameCharacter.Sta.Invisible && other.Rectangle.IntersectsWith(next))
+			foreach (GameNPC npc in GameNPCs)
+				if (npc != character && npc.State != (int)GameCharacter.Sta.Invisible && npc.Rectangle.IntersectsWith(next))
 					return true;
-			return false;
+			return player != character && player.State != (int)GameCharacter.Sta.Invisible && player.Rectangle.IntersectsWith(next);
 		}
 		#endregion
 		#region Key Inputs
