@@ -967,8 +967,8 @@ namespace Knuckles {
         }
 
         /// <summary>
-        /// The form stays hidden while it initialises. DoAll blocks until the form is no longer
-        /// created, so Close runs only after the main loop ends.
+        /// The form stays hidden while it initialises. DoAll blocks until the form is closed or
+        /// hidden, so Close runs only after the main loop ends.
         /// </summary>
         private void Game_Load(object sender, System.EventArgs e) {
             Visible = false;
