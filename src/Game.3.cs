@@ -238,21 +238,13 @@ namespace Knuckles
 
 			GameNPC who = GameNPCs[npc];
 			GameCharacter.Typ type = (GameCharacter.Typ)who.Type;
-			int value = StoryValue(npc);
-			if (value != -1)
+			int value;
+			int story = StoryStep(npc, out value);
+			if (story != -1)
 			{
 				if (chatPage == 0)
 					return ShowChat(new string[] { type == GameCharacter.Typ.HeroChao ? "The way down is open now. Take care!" : "Something stirs as you touch it..." }, ChatType.NPC);
-				if (type == GameCharacter.Typ.HeroChao)
-					gameValues[3] = value;
-				else if (mapNo == 20)
-					gameValues[2] = value;
-				else if (mapNo == 45)
-					gameValues[5] = value;
-				else if (mapNo == 64)
-					gameValues[6] = value;
-				else
-					gameValues[7] = value;
+				gameValues[story] = value;
 				if (type == GameCharacter.Typ.ObjectDream)
 					who.State = (int)GameCharacter.Sta.Invisible;
 				return EndChat();
@@ -350,22 +342,33 @@ namespace Knuckles
 		}
 
 		/// <summary>
-		/// The value a story step sets when talking to this NPC now, or -1 when it has none.
+		/// The gameValues index that a story step sets when talking to this NPC now, with the
+		/// value it sets; -1 when the NPC has no story step now.
 		/// </summary>
-		private int StoryValue(int npc)
+		private int StoryStep(int npc, out int value)
 		{
+			value = 3;
 			if (mapNo == 23 && npc == 0 && gameValues[3] == 0)
-				return 1;
+			{
+				value = 1;
+				return 3;
+			}
 			if (mapNo == 20 && npc == 1)
-				return 3;
+				return 2;
 			if (mapNo == 45 && npc == 0)
-				return 3;
+				return 5;
 			if (mapNo == 64 && npc == 1)
-				return 8;
+			{
+				value = 8;
+				return 6;
+			}
 			if (mapNo == 72 && npc == 60 && gameValues[7] == 2)
-				return 3;
+				return 7;
 			if (mapNo == 68 && npc == 3 && gameValues[7] == 3)
-				return 4;
+			{
+				value = 4;
+				return 7;
+			}
 			return -1;
 		}
 
