@@ -404,6 +404,9 @@ namespace Knuckles
 				}
 				map = new GameMap(mapNo, SCREEN_WIDTH, SCREEN_HEIGHT);
 				SetUpMap(mapNo);
+				// gameFlags[0]: the ChinaHat was picked up.
+				if (gameFlags[0])
+					player.Type = (int)GameCharacter.Typ.ChinaKnuckles;
 				worldState = WorldSta.Roaming;
 				// The file dialog took the focus.
 				Focus();
