@@ -95,7 +95,7 @@ namespace Knuckles
 
 				// The highlight bar is drawn before the text so the text stays readable.
 				// chatSelection picks the row, using the same spacing as the text.
-				g.FillRectangle(new SolidBrush(Color.Red), 6, 8 + (font.GetHeight(g) + 1) * chatSelection, width - 13, 2 + font.GetHeight(g));
+				g.FillRectangle(Brushes.Red, 6, 8 + (font.GetHeight(g) + 1) * chatSelection, width - 13, 2 + font.GetHeight(g));
 
 				for(int i = 0; i < selections.Length; i++)
 				{
@@ -172,7 +172,7 @@ namespace Knuckles
 
 				
 				Font font = new Font("Lucida Console", height1 / 8, GraphicsUnit.Pixel);
-				g.FillRectangle(new SolidBrush(Color.Red), 6, 8 + (font.GetHeight(g) + 1) * chatSelection, width1 - 13, 2 + font.GetHeight(g));
+				g.FillRectangle(Brushes.Red, 6, 8 + (font.GetHeight(g) + 1) * chatSelection, width1 - 13, 2 + font.GetHeight(g));
 
 				// -1 marks the finish entry. Reading itemNo there would go past its end, which is
 				// why the guard follows.
@@ -672,7 +672,7 @@ namespace Knuckles
 				float lineHeight = pictures ? 24 : font.GetHeight(g) + 1;
 				int textX = pictures ? x + 36 : x + 8;
 				if (selected >= 0)
-					g.FillRectangle(new SolidBrush(Color.Red), x + 6, y + 8 + lineHeight * selected, width - 13, 2 + font.GetHeight(g));
+					g.FillRectangle(Brushes.Red, x + 6, y + 8 + lineHeight * selected, width - 13, 2 + font.GetHeight(g));
 				for (int i = 0; i < text.Length; i++)
 				{
 					float lineY = (pictures && i == text.Length - 1) ? y + height - 20 : y + 9 + lineHeight * i;
@@ -750,7 +750,8 @@ namespace Knuckles
 				using(Graphics g = Graphics.FromImage(bmp2))
 					g.DrawImageUnscaled(bmp, 0, 0);
 
-				chatPics[i] = bmp;
+				bmp.Dispose();
+				chatPics[i] = bmp2;
 			}
 		}
 
@@ -830,6 +831,7 @@ namespace Knuckles
 						g.DrawImageUnscaled(buffer, 0, 0);
 
 					bmp.Dispose();
+					buffer.Dispose();
 				}
 			}
 			else if(battle.State == Game.BattleSta.BattleFinished)

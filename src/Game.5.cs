@@ -94,105 +94,107 @@ namespace Knuckles
                                 try
                                 {
                                         TextWriter writer;
-                                        writer = new StreamWriter(openFileDialog.OpenFile());
+                                        using (writer = new StreamWriter(openFileDialog.OpenFile()))
+                                        {
 
-                                        // The header line carries option markers. DoContinue only
-                                        // detects a marker found after position 0, so SAVE_TEXT
-                                        // must stay in front of them.
-                                        string temp = SAVE_TEXT;
-                                        if (!CardAnimations)
-                                                temp = temp + " (Cards)";
-                                        if (!SpriteAnimations)
-                                                temp = temp + " (Sprites)";
-                                        if (language == Lang.Japanese && GameContent.JapaneseType == GameContent.JapaneseTyp.KnowAllKana)
-                                                temp = temp + " (Kanji) ~ " + GameContent.KanjiDifficulty;
-                                        writer.WriteLine(temp);
+                                                // The header line carries option markers. DoContinue only
+                                                // detects a marker found after position 0, so SAVE_TEXT
+                                                // must stay in front of them.
+                                                string temp = SAVE_TEXT;
+                                                if (!CardAnimations)
+                                                        temp = temp + " (Cards)";
+                                                if (!SpriteAnimations)
+                                                        temp = temp + " (Sprites)";
+                                                if (language == Lang.Japanese && GameContent.JapaneseType == GameContent.JapaneseTyp.KnowAllKana)
+                                                        temp = temp + " (Kanji) ~ " + GameContent.KanjiDifficulty;
+                                                writer.WriteLine(temp);
                                         
-                                        writer.WriteLine(GameContent.Language(language));
+                                                writer.WriteLine(GameContent.Language(language));
     
-                                        // Only custom games embed their vocabulary, so a custom
-                                        // save can be continued without the original word file.
-                                        if (language == Lang.Custom)
-                                        {
-                                                writer.WriteLine(GameContent.LanguageName(language));
-                                                writer.WriteLine(GameContent.NoWords);
-                                                for (int i=0; i<GameContent.NoWords; i++)
+                                                // Only custom games embed their vocabulary, so a custom
+                                                // save can be continued without the original word file.
+                                                if (language == Lang.Custom)
                                                 {
-                                                        // A leading "|" marks an image card. DoContinue
-                                                        // passes the line on unchanged, prefix included.
-                                                        if (GameContent.Words[i].ImageCard)
-                                                                writer.WriteLine("|" + GameContent.Words[i].Lang1);
-                                                        else
-                                                                writer.WriteLine(GameContent.Words[i].Lang1);
-                                                        writer.WriteLine(GameContent.Words[i].Type.ToString());
-                                                        // Each word writes its count of meanings first, so
-                                                        // the reader knows how many lines follow.
-                                                        writer.WriteLine(GameContent.Words[i].Lang2.Length);
-                                                        for (int j=0; j<GameContent.Words[i].Lang2.Length; j++)
-                                                                writer.WriteLine(GameContent.Words[i].Lang2[j]);
+                                                        writer.WriteLine(GameContent.LanguageName(language));
+                                                        writer.WriteLine(GameContent.NoWords);
+                                                        for (int i=0; i<GameContent.NoWords; i++)
+                                                        {
+                                                                // A leading "|" marks an image card. DoContinue
+                                                                // passes the line on unchanged, prefix included.
+                                                                if (GameContent.Words[i].ImageCard)
+                                                                        writer.WriteLine("|" + GameContent.Words[i].Lang1);
+                                                                else
+                                                                        writer.WriteLine(GameContent.Words[i].Lang1);
+                                                                writer.WriteLine(GameContent.Words[i].Type.ToString());
+                                                                // Each word writes its count of meanings first, so
+                                                                // the reader knows how many lines follow.
+                                                                writer.WriteLine(GameContent.Words[i].Lang2.Length);
+                                                                for (int j=0; j<GameContent.Words[i].Lang2.Length; j++)
+                                                                        writer.WriteLine(GameContent.Words[i].Lang2[j]);
+                                                        }
                                                 }
-                                        }
     
-                                        writer.WriteLine(mapNo);
+                                                writer.WriteLine(mapNo);
     
-                                        // Flags and values are written with their lengths so the
-                                        // loader knows how many lines to read.
-                                        writer.WriteLine(gameFlags.Length);
-                                        for (int i=0; i<gameFlags.Length; i++)
-                                                writer.WriteLine(gameFlags[i]);
-                                        writer.WriteLine(gameValues.Length);
-                                        for (int i=0; i<gameValues.Length; i++)
-                                                writer.WriteLine(gameValues[i]);
+                                                // Flags and values are written with their lengths so the
+                                                // loader knows how many lines to read.
+                                                writer.WriteLine(gameFlags.Length);
+                                                for (int i=0; i<gameFlags.Length; i++)
+                                                        writer.WriteLine(gameFlags[i]);
+                                                writer.WriteLine(gameValues.Length);
+                                                for (int i=0; i<gameValues.Length; i++)
+                                                        writer.WriteLine(gameValues[i]);
     
-                                        writer.WriteLine(player.X);
-                                        writer.WriteLine(player.Y);
-                                        writer.WriteLine(player.Direction);
-                                        // Life and money are stored offset by -500, and DoContinue
-                                        // adds 500 back. Change both sides together.
-                                        writer.WriteLine(player.Life - 500);
-                                        writer.WriteLine(player.Money - 500);
-                                        // Japanese saves keep five separate learning records;
-                                        // every other language keeps one word record. The loader
-                                        // branches on the same test.
-                                        if (language == Lang.Japanese)
-                                        {
-                                                writer.WriteLine(player.NoKatakanaEncountered);
-                                                for (int k=0; k<player.NoKatakanaEncountered; k++)
-                                                        writer.WriteLine(player.InfoKatakana[k]);
-                                                writer.WriteLine(player.NoHiraganaEncountered);
-                                                for (int k=0; k<player.NoHiraganaEncountered; k++)
-                                                        writer.WriteLine(player.InfoHiragana[k]);
-                                                writer.WriteLine(player.NoKatakanaCombEncountered);
-                                                for (int k=0; k<player.NoKatakanaCombEncountered; k++)
-                                                        writer.WriteLine(player.InfoKatakanaComb[k]);
-                                                writer.WriteLine(player.NoHiraganaCombEncountered);
-                                                for (int k=0; k<player.NoHiraganaCombEncountered; k++)
-                                                        writer.WriteLine(player.InfoHiraganaComb[k]);
-                                                writer.WriteLine(player.NoKanjiEncountered);
-                                                for (int k=0; k<player.NoKanjiEncountered; k++)
+                                                writer.WriteLine(player.X);
+                                                writer.WriteLine(player.Y);
+                                                writer.WriteLine(player.Direction);
+                                                // Life and money are stored offset by -500, and DoContinue
+                                                // adds 500 back. Change both sides together.
+                                                writer.WriteLine(player.Life - 500);
+                                                writer.WriteLine(player.Money - 500);
+                                                // Japanese saves keep five separate learning records;
+                                                // every other language keeps one word record. The loader
+                                                // branches on the same test.
+                                                if (language == Lang.Japanese)
                                                 {
-                                                        writer.WriteLine(player.InfoKanjiCore[k]);
-                                                        writer.WriteLine(player.InfoKanjiOn[k]);
-                                                        writer.WriteLine(player.InfoKanjiKun[k]);
+                                                        writer.WriteLine(player.NoKatakanaEncountered);
+                                                        for (int k=0; k<player.NoKatakanaEncountered; k++)
+                                                                writer.WriteLine(player.InfoKatakana[k]);
+                                                        writer.WriteLine(player.NoHiraganaEncountered);
+                                                        for (int k=0; k<player.NoHiraganaEncountered; k++)
+                                                                writer.WriteLine(player.InfoHiragana[k]);
+                                                        writer.WriteLine(player.NoKatakanaCombEncountered);
+                                                        for (int k=0; k<player.NoKatakanaCombEncountered; k++)
+                                                                writer.WriteLine(player.InfoKatakanaComb[k]);
+                                                        writer.WriteLine(player.NoHiraganaCombEncountered);
+                                                        for (int k=0; k<player.NoHiraganaCombEncountered; k++)
+                                                                writer.WriteLine(player.InfoHiraganaComb[k]);
+                                                        writer.WriteLine(player.NoKanjiEncountered);
+                                                        for (int k=0; k<player.NoKanjiEncountered; k++)
+                                                        {
+                                                                writer.WriteLine(player.InfoKanjiCore[k]);
+                                                                writer.WriteLine(player.InfoKanjiOn[k]);
+                                                                writer.WriteLine(player.InfoKanjiKun[k]);
+                                                        }
                                                 }
-                                        }
-                                        else
-                                        {
-                                                writer.WriteLine(player.NoWordsEncountered);
-                                                for (int k=0; k<player.NoWordsEncountered; k++)
-                                                        writer.WriteLine(player.InfoWords[k]);
-                                        }
+                                                else
+                                                {
+                                                        writer.WriteLine(player.NoWordsEncountered);
+                                                        for (int k=0; k<player.NoWordsEncountered; k++)
+                                                                writer.WriteLine(player.InfoWords[k]);
+                                                }
     
-                                        writer.WriteLine(player.Items.Length);
-                                        for (int k=0; k<player.Items.Length; k++)
-                                                writer.WriteLine(player.Items[k]);
-                                        // The Japanese type comes after the items, and only for
-                                        // Japanese games. The loader reads it in the same place.
-                                        if (language == Lang.Japanese)
-                                                writer.WriteLine((int)GameContent.JapaneseType);
-                                        writer.WriteLine(delay);
+                                                writer.WriteLine(player.Items.Length);
+                                                for (int k=0; k<player.Items.Length; k++)
+                                                        writer.WriteLine(player.Items[k]);
+                                                // The Japanese type comes after the items, and only for
+                                                // Japanese games. The loader reads it in the same place.
+                                                if (language == Lang.Japanese)
+                                                        writer.WriteLine((int)GameContent.JapaneseType);
+                                                writer.WriteLine(delay);
     
-                                        writer.Close();
+                                                writer.Close();
+                                        }
                                 }
                                 catch (Exception e)
                                 {
@@ -222,9 +224,9 @@ namespace Knuckles
                         {
                                 defaultFileName = openFileDialog.FileName;
                                 //Try to load the file for loading game save
+                                TextReader reader = null;
                                 try
                                 {
-                                        TextReader reader;
         				reader = new StreamReader(openFileDialog.OpenFile());
 
                                         string firstLine = reader.ReadLine();
@@ -395,6 +397,8 @@ namespace Knuckles
                                 }
                                 catch
                                 {
+                                        if (reader != null)
+                                                reader.Close();
         				throw new Exception("Not a valid China Land file.");
                                 }
                         }

@@ -1157,6 +1157,7 @@ namespace Knuckles {
                     g.DrawString("The End", theFont, Brushes.White,
                         (SCREEN_WIDTH - (int)g.MeasureString("The End", theFont).Width) / 2, 96);
                 }
+                theFont.Dispose();
             }
 
             if (KeyPressed.Escape) {

@@ -1754,7 +1754,7 @@ namespace Knuckles
 						}
 						else
 						{
-							noNewlyEncountered = 0;
+							noNewlyEncountered = GameContent.NoWords - player.NoWordsEncountered;
 						}
 						
 						// shows new words
@@ -2407,7 +2407,7 @@ namespace Knuckles
 					g.DrawRectangle(Pens.PapayaWhip, posX + 4, posY + 4, longestWidth - 11, boxHeight - 10);
 					// The highlight bar moves by one line plus one pixel per entry, matching the
 					// text rows drawn below.
-					g.FillRectangle(new SolidBrush(Color.Red), posX + 6, posY + 8 + (font.GetHeight(g) + 1) * flag2, longestWidth - 13, 2 + font.GetHeight(g));
+					g.FillRectangle(Brushes.Red, posX + 6, posY + 8 + (font.GetHeight(g) + 1) * flag2, longestWidth - 13, 2 + font.GetHeight(g));
 					for (int i = 0; i < menuItems.Length; i++)
 					{
 						if (menuItemsSelectable[i])
@@ -2508,6 +2508,7 @@ namespace Knuckles
 					}
 				}
 				g.FillRectangle(brush, posX + 5, posY + 2, life, lifeBar.Height - 4);
+				brush.Dispose();
 			}
 			g.DrawImageUnscaled(lifeBar, posX, posY);
 		}
@@ -4108,6 +4109,7 @@ namespace Knuckles
 		{
 			Font font = new Font("Lucida Console", 15, FontStyle.Bold, GraphicsUnit.Pixel);
 			g.DrawString(word.Replace('~', ' '), font, Brushes.Black, 10, 10);
+			font.Dispose();
 		}
 	}
 }

@@ -37,7 +37,7 @@ namespace Knuckles
 			this.y = y;
 			this.type = (int)type;
 			this.state = (int)state;
-			this.direction = (int)direction;
+			Direction = (int)direction;
 			screenX = 0;
 			screenY = 0;
 			speed = InitialSpeed();

@@ -45,7 +45,8 @@ namespace Knuckles
                 {
                     // The frame is stretched to fill the whole screen size, whatever its own
                     // dimensions.
-                    g.DrawImage(LoadFrame(src), 0, 0, screenWidth, screenHeight);
+                    using (Bitmap frame = LoadFrame(src))
+                        g.DrawImage(frame, 0, 0, screenWidth, screenHeight);
                     if (mapNo == 72)
                     {
                         // Tint the whole screen red.
@@ -53,6 +54,7 @@ namespace Knuckles
                         // Alpha 150 of 255 blends the red over the frame drawn above, leaving it
                         // partly visible.
                         g.FillRectangle(cover, 0, 0, tmp1.Width, tmp1.Height);
+                        cover.Dispose();
                     }
                 }
                 else g.FillRectangle(Brushes.Black, 0, 0, tmp1.Width, tmp1.Height);

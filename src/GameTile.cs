@@ -411,8 +411,9 @@ namespace Knuckles
 		private static Bitmap LoadFrame(string filename)
 		{
 			System.Reflection.Assembly myAssembly = typeof(GameTile).Assembly;
-			Stream myStream = myAssembly.GetManifestResourceStream("Knuckles." + filename + ".bmp");
-			return (new Bitmap(myStream));
+			using (Stream myStream = myAssembly.GetManifestResourceStream("Knuckles." + filename + ".bmp"))
+			using (Bitmap loaded = new Bitmap(myStream))
+				return (new Bitmap(loaded));
 		}
 
 		/// <summary>

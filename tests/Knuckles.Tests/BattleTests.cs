@@ -43,18 +43,23 @@ namespace Knuckles.Tests
 			GameBattle battle = new GameBattle(player, Game.Lang.German, 2);
 			// The newly met cards are shown for seconds each; the fight starts after them.
 			battle.State = Game.BattleSta.MoveCards;
+			int answers = 0;
 			for (int frame = 0; frame < 3000 && battle.State != Game.BattleSta.BattleFinished; frame++)
 			{
 				string typed = "";
 				if (battle.State == Game.BattleSta.TypeCard && frame % 2 == 0)
 					typed = CardWord(battle, (int)Priv.Get(battle, "currentCard")).Lang2[0];
 				Frame(battle, frame, typed);
+				if (typed != "" && battle.State == Game.BattleSta.AnswerCorrect)
+					answers++;
 				Assert.NotEqual(Game.BattleSta.AnswerIncorrect, battle.State);
 			}
 			Assert.Equal(Game.BattleSta.BattleFinished, battle.State);
 			int cards = ((bool[])Priv.Get(battle, "cardCorrect")).Length;
-			Assert.Equal(50 + (int)Priv.Get(battle, "moneyGained"), player.Money);
-			Assert.True(player.Money > 50);
+			// Each right answer earns 1 M, however many of the checks it passes.
+			Assert.True(answers >= cards);
+			Assert.Equal(answers, (int)Priv.Get(battle, "moneyGained"));
+			Assert.Equal(50 + answers, player.Money);
 			for (int i = 0; i < cards; i++)
 				Assert.Equal(1, player.InfoWords[GameContent.IndexOfWord(CardWord(battle, i))]);
 		}
