@@ -30,7 +30,7 @@ namespace Knuckles
 			noWords = (Words = new Word[] {
 				new Word("language", new string[] { "bahasa" }, WordTyp.Noun),
 				new Word("eat", new string[] { "makan" }, WordTyp.Verb),
-				new Word("word", new string[] { "kata", "istilah" }, WordTyp.Verb),
+				new Word("word", new string[] { "kata", "istilah" }, WordTyp.Noun),
 				new Word("one", new string[] { "satu" }, WordTyp.Numeral),
 				new Word("study", new string[] { "belajar", "pelajari", "mempelajari" }, WordTyp.Verb),
 				new Word("week", new string[] { "minggu" }, WordTyp.Noun),
@@ -46,7 +46,7 @@ namespace Knuckles
 				new Word("year", new string[] { "tahun" }, WordTyp.Noun),
 				new Word("wow", new string[] { "wah" }, WordTyp.Exclamation),
 				new Word("depart", new string[] { "berangkat" }, WordTyp.Verb),
-				new Word("Christmas", new string[] { "Natal" }, WordTyp.Adjective),
+				new Word("Christmas", new string[] { "Natal" }, WordTyp.Name),
 				new Word("make", new string[] { "buat", "membuat", "bikin", "membikin" }, WordTyp.Verb),
 				new Word("second", new string[] { "detik" }, WordTyp.Noun),
 				new Word("December", new string[] { "bulan Desember" }, WordTyp.Name),

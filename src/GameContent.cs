@@ -110,7 +110,8 @@ namespace Knuckles
 					{
 						try
 						{
-							InitialiseCustom(fd.OpenFile());
+							using (Stream strm = fd.OpenFile())
+								InitialiseCustom(strm);
 						}
 						catch
 						{

@@ -65,6 +65,28 @@ namespace Knuckles.Tests
 		}
 
 		[Fact]
+		public void JapaneseWordsTypedAsStoredAreRight()
+		{
+			GameContent.InitialiseContent(Game.Lang.JapaneseVocab);
+			GamePlayer player = new GamePlayer(0, 0, Typ.Knuckles, Sta.Standing, Dir.Down, Game.Lang.JapaneseVocab);
+			GameBattle battle = new GameBattle(player, Game.Lang.JapaneseVocab, 2);
+			System.Array cards = (System.Array)Priv.Get(battle, "battleWords");
+			int current = 0;
+			Priv.Set(battle, "currentCard", current);
+			string[][] asked = { new[] { "possess", "shoyuu suru" }, new[] { "tenth", "dai juubanme no" }, new[] { "direct", "massugu na" } };
+			foreach (string[] pair in asked)
+			{
+				object card = cards.GetValue(current);
+				card.GetType().GetField("Word").SetValue(card, System.Array.Find(GameContent.Words, w => w.Lang1 == pair[0]));
+				cards.SetValue(card, current);
+				battle.State = Game.BattleSta.TypeCard;
+				Frame(battle, 1, "");
+				Frame(battle, 0, pair[1]);
+				Assert.Equal(Game.BattleSta.AnswerCorrect, battle.State);
+			}
+		}
+
+		[Fact]
 		public void BattleRules()
 		{
 			GamePlayer player = NewPlayer();
