@@ -696,6 +696,9 @@ namespace Knuckles
 			// Setting cbImageCard.Checked below would otherwise run cbImageCard_CheckedChanged,
 			// which resets Lang1 to "---" and calls back into this method.
 			this.callCardImage= false;
+			// Showing a card fires the name and type handlers, which mark the list as changed;
+			// the flag is put back afterwards, since nothing has been edited.
+			bool changed= this.mnuSave.Enabled;
 			int card= lbCards.SelectedIndex;
 			if(card != -1)
 			{
@@ -752,6 +755,10 @@ namespace Knuckles
 					}
 					catch
 					{ // If there is any problem whatsoever, just show a blank picture
+						if(this.pbCardImage.Image != null)
+						{
+							this.pbCardImage.Image.Dispose();
+						}
 						this.pbCardImage.Image= new System.Drawing.Bitmap(
 							this.pbCardImage.Width, 
 							this.pbCardImage.Height, 
@@ -775,6 +782,7 @@ namespace Knuckles
 				}
 			}
 			this.callCardImage= true;
+			this.mnuSave.Enabled= changed;
 		}
 
 		/// <summary>
@@ -1325,6 +1333,9 @@ namespace Knuckles
 					this.SaveList(saveFileDialog.OpenFile());
 					// Remember the file as the current open file
 					this.file= new FileInfo(saveFileDialog.FileName);
+					// Indicate that there is no change to save because
+					//	the cards were just saved anyway
+					this.mnuSave.Enabled= false;
 				}
 				catch(Exception ex)
 				{
@@ -1412,10 +1423,11 @@ namespace Knuckles
 				{
 					return;
 				}
+				TextReader r= null;
 				try
 				{
 
-					TextReader r= new StreamReader(openFileDialog.OpenFile());
+					r= new StreamReader(openFileDialog.OpenFile());
 					this.listName= r.ReadLine();
 					this.callCardIndex= false;
 					lbCards.Items.Clear();
@@ -1440,7 +1452,7 @@ namespace Knuckles
 						// Empty placeholders are filled in by GenerateCards after the loop.
 						lbCards.Items.Add("");
 						count++;
-					} while(r.Peek() > -1 || count == MAX_CARDS);
+					} while(r.Peek() > -1 && count < MAX_CARDS);
 					r.Close();
 					this.file= new FileInfo(openFileDialog.FileName);
 					// Indicate that nothing has changed
@@ -1448,6 +1460,10 @@ namespace Knuckles
 				}
 				catch
 				{
+					if(r != null)
+					{
+						r.Close();
+					}
 					// Any parse or read error restores the previous cards and name and rebuilds
 					// the same number of placeholders.
 					MessageBox.Show("Not a valid China Land vocabulary file.", "Error :(");
@@ -1463,7 +1479,7 @@ namespace Knuckles
 				// Regenerate all cards
 				lbCards.SelectedIndex= 0;
 				this.GenerateCards(0, lbCards.Items.Count);
-				callCardIndex= false;
+				callCardIndex= true;
 				DisplayCard();
 				// Update the caption to reflect changes in the file name
 				this.UpdateTitle();
@@ -1680,10 +1696,11 @@ namespace Knuckles
 			ArrayList cards= new ArrayList(this.cards);
 			if(openFileDialog.ShowDialog() == DialogResult.OK)
 			{
+				TextReader r= null;
 				try
 				{
 
-					TextReader r= new StreamReader(openFileDialog.OpenFile());
+					r= new StreamReader(openFileDialog.OpenFile());
 					// Skip description
 					r.ReadLine();
 					this.callCardIndex= false;
@@ -1705,13 +1722,17 @@ namespace Knuckles
 						this.cards.Add(new Word(lang1, lang2, type));
 						lbCards.Items.Add("");
 						count++;
-					} while(r.Peek() > -1 || count == MAX_CARDS);
+					} while(r.Peek() > -1 && count < MAX_CARDS);
 					r.Close();
 					// Indicate that there are new cards in memory
 					this.mnuSave.Enabled= true;
 				}
 				catch
 				{
+					if(r != null)
+					{
+						r.Close();
+					}
 					MessageBox.Show("Not a valid China Land vocabulary file.", "Error :(");
 					// Restore old data structures
 					this.cards= cards;
@@ -1800,6 +1821,8 @@ namespace Knuckles
 				word.ImageCard= this.cbImageCard.Checked;
 				word.Lang1= "---";
 				this.DisplayCard();
+				// Indicate that the data has changed
+				this.mnuSave.Enabled= true;
 			}
 		}
 

@@ -3,6 +3,7 @@ namespace Knuckles.Tests
 	using System.Collections;
 	using System.IO;
 	using System.Text;
+	using System.Windows.Forms;
 	using Xunit;
 
 	public class VocabFormTests
@@ -27,6 +28,63 @@ namespace Knuckles.Tests
 				Assert.Equal(new string[] { "Hund", "a.b" }, GameContent.Words[0].Lang2);
 				Assert.True(GameContent.Words[1].ImageCard);
 				Assert.Equal(WordTyp.Noun, GameContent.Words[1].Type);
+			}
+		}
+
+		/// <summary>
+		/// Runs a menu handler whose file dialog opens fileName: a timer puts the name in the
+		/// dialog and presses its accept button, as a user does.
+		/// </summary>
+		private static void WithFile(string fileName, System.Action handler)
+		{
+			using (Timer timer = new Timer())
+			{
+				timer.Interval = 200;
+				timer.Tick += delegate
+				{
+					foreach (Form form in Application.OpenForms)
+						if (!(form is VocabForm) && form.AcceptButton != null)
+						{
+							foreach (Control c in Controls(form))
+								if (c is ComboBox && c.Text == "ChinaVocab01")
+									c.Text = fileName;
+							form.AcceptButton.PerformClick();
+							return;
+						}
+				};
+				timer.Start();
+				handler();
+			}
+		}
+
+		private static ArrayList Controls(Control parent)
+		{
+			ArrayList all = new ArrayList();
+			foreach (Control c in parent.Controls)
+			{
+				all.Add(c);
+				all.AddRange(Controls(c));
+			}
+			return all;
+		}
+
+		[Fact]
+		public void OpenedListShowsEachSelectedCard()
+		{
+			string path = Path.Combine(Path.GetTempPath(), "animals.clv");
+			File.WriteAllText(path, "Animals\ndog\nNoun\nHund\nrun\nVerb\nlaufen\n");
+			using (VocabForm form = new VocabForm())
+			{
+				form.Show();
+				System.EventArgs none = System.EventArgs.Empty;
+				WithFile(path, delegate { Priv.Call(form, "mnuOpen_Click", form, none); });
+				// Opening it again, nothing having been edited, asks nothing.
+				WithFile(path, delegate { Priv.Call(form, "mnuOpen_Click", form, none); });
+				ListBox cards = (ListBox)Priv.Get(form, "lbCards");
+				Assert.Equal(2, cards.Items.Count);
+				cards.SelectedIndex = 1;
+				Assert.Equal("run", ((TextBox)Priv.Get(form, "txtCardName")).Text);
+				form.ForcedClose = true;
 			}
 		}
 
