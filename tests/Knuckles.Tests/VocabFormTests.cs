@@ -72,20 +72,25 @@ namespace Knuckles.Tests
 		public void OpenedListShowsEachSelectedCard()
 		{
 			string path = Path.Combine(Path.GetTempPath(), "animals.clv");
-			File.WriteAllText(path, "Animals\ndog\nNoun\nHund\nrun\nVerb\nlaufen\n");
+			File.WriteAllText(path, "Animals\ndog\nNoun\nHund\n|cat.gif\nNoun\nKatze\nrun\nVerb\nlaufen\n");
 			using (VocabForm form = new VocabForm())
 			{
 				form.Show();
 				System.EventArgs none = System.EventArgs.Empty;
 				WithFile(path, delegate { Priv.Call(form, "mnuOpen_Click", form, none); });
-				// Opening it again, nothing having been edited, asks nothing.
+				// Opened again, the first card is already shown, so the selections below load
+				// their cards only if the open turned card loading back on.
 				WithFile(path, delegate { Priv.Call(form, "mnuOpen_Click", form, none); });
 				ListBox cards = (ListBox)Priv.Get(form, "lbCards");
-				Assert.Equal(2, cards.Items.Count);
-				cards.SelectedIndex = 1;
+				Assert.Equal(3, cards.Items.Count);
+				cards.SelectedIndex = 2;
 				Assert.Equal("run", ((TextBox)Priv.Get(form, "txtCardName")).Text);
+				cards.SelectedIndex = 1;
+				Assert.True(((CheckBox)Priv.Get(form, "cbImageCard")).Checked);
+				Assert.Equal("2. cat.gif (Noun)", cards.Items[1]);
 				form.ForcedClose = true;
 			}
+			File.Delete(path);
 		}
 
 		[Fact]
