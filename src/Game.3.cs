@@ -65,7 +65,7 @@ namespace Knuckles
 
 				using(Graphics g = Graphics.FromImage(buffer2))
 				{
-					g.FillRectangle(new SolidBrush(Color.Transparent), 0, 0, buffer2.Width, buffer2.Height);
+					g.FillRectangle(Brushes.Transparent, 0, 0, buffer2.Width, buffer2.Height);
 					g.DrawImageUnscaled(buffer, 0, picture.Height);
 					g.DrawImageUnscaled(picture, 0, 0);
 				}

@@ -224,6 +224,7 @@ namespace Knuckles
 					g.DrawImage(background, 0, 0, background.Width, background.Height);
 					SolidBrush brush = new SolidBrush(Color.FromArgb(150, Color.Red));
 					g.FillRectangle(brush, 0, 0, background2.Width, background2.Height);
+					brush.Dispose();
 				}
 				background.Dispose();
 				background = background2;
