@@ -2739,8 +2739,8 @@ namespace Knuckles
 					// each accepted reading, ignoring case and outer spaces. Pass 1 compares both
 					// sides after CleanString; for Japanese it also accepts a trailing "s" missing
 					// on either side. Pass 2 compares both after GameContent.ToRoumaji. A match in
-					// any pass makes the answer correct and ends the search. flag3 keeps the index of the reading that
-					// matched, so the result list can highlight it.
+					// any pass makes the answer correct and ends the search. flag3 keeps the index
+					// of the reading that matched, so the result list can highlight it.
 					for (int kind = 0; kind < 3 && state != Game.BattleSta.AnswerCorrect; kind++)
 					{
 						for (int i = 0; i < list.Length; i++)
