@@ -1,8 +1,5 @@
 namespace Knuckles
 {
-    using System.Timers;
-    using System.Windows.Forms;
-
     public partial class Game : System.Windows.Forms.Form
     {
         #region I n i t i a l i z e 
@@ -28,11 +25,11 @@ namespace Knuckles
 					GameNPCs = new GameNPC[15];
 					GameNPCs[11] = new GameNPC(962,505,GameCharacter.Typ.ObjectBonus01,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Up);
-					// State is set to 2 once gameFlags[4] is set, so a bonus already taken keeps
+					// The bonus is made Invisible once gameFlags[4] is set, so a bonus already taken keeps
 					// that state when the area is rebuilt. Each bonus item in this method has its
 					// own flag index. Reusing an index would tie two items together.
 					if(gameFlags[4])
-						GameNPCs[11].State = 2;
+						GameNPCs[11].State = (int)GameCharacter.Sta.Invisible;
 					GameNPCs[0] = new GameNPC(896,832,GameCharacter.Typ.Chao,
 						GameCharacter.Sta.Walking,GameCharacter.Dir.Left);
 					GameNPCs[1] = new GameNPC(992,640,GameCharacter.Typ.HeroChao,
@@ -88,7 +85,7 @@ namespace Knuckles
 					GameNPCs[0] = new GameNPC(194,665,GameCharacter.Typ.ObjectBonus02,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Up);
 					if(gameFlags[5])
-						GameNPCs[0].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					break;
 
 				case 7:
@@ -99,7 +96,7 @@ namespace Knuckles
 
 				case 8:
 					// Once gameFlags[1] is set, this area gets a zero-length array instead of a
-					// Sonic in state 2. Any code reading GameNPCs has to cope with an empty array
+					// Sonic made Invisible. Any code reading GameNPCs has to cope with an empty array
 					// here and in the default case.
 					if (!gameFlags[1]) 
 					{
@@ -119,7 +116,7 @@ namespace Knuckles
 					// type alone does not decide whether an item counts as collected; the flag
 					// index does.
 					if(gameFlags[6])
-						GameNPCs[0].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					break;
 
 				case 11:
@@ -133,7 +130,7 @@ namespace Knuckles
 					GameNPCs[27] = new GameNPC(1890,1017,GameCharacter.Typ.ObjectBonus04,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Up);
 					if(gameFlags[7])
-						GameNPCs[27].State = 2;
+						GameNPCs[27].State = (int)GameCharacter.Sta.Invisible;
 					GameNPCs[11] = new GameNPC(136,874,GameCharacter.Typ.HeroChao,
 						GameCharacter.Sta.Walking,GameCharacter.Dir.Up);
 					GameNPCs[12] = new GameNPC(172,595,GameCharacter.Typ.Chao,
@@ -223,7 +220,7 @@ namespace Knuckles
 					GameNPCs[0] = new GameNPC(130,185,GameCharacter.Typ.ObjectBonus05,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Up);
 					if(gameFlags[8])
-						GameNPCs[0].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					break;
 
 				case 19:
@@ -241,7 +238,7 @@ namespace Knuckles
 					// The ObjectDream entries each follow a different progress counter:
 					// gameValues[2] here, [5] in area 45, [6] in area 64 and [7] in area 72. All
 					// but the one in area 72 use "> 1"; that one uses ">= 3".
-					if(gameValues[2] > 1) GameNPCs[1].State = 2;
+					if(gameValues[2] > 1) GameNPCs[1].State = (int)GameCharacter.Sta.Invisible;
 					break;
 
 				case 21:
@@ -269,7 +266,7 @@ namespace Knuckles
 					// Slot 1 is set to 2 while gameValues[3] < 2. Area 28 sets its Sonic and Chao
 					// to 2 when gameValues[3] > 1. The two tests are exact complements, so at any
 					// value exactly one of the two areas keeps that Chao in its starting state.
-					if(gameValues[3] < 2) GameNPCs[1].State = 2;
+					if(gameValues[3] < 2) GameNPCs[1].State = (int)GameCharacter.Sta.Invisible;
 					break;
 
 				case 27:
@@ -289,14 +286,14 @@ namespace Knuckles
 					// two thresholds in step.
 					if(gameValues[3] > 1) 
 					{
-						GameNPCs[0].State = 2;
-						GameNPCs[1].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
+						GameNPCs[1].State = (int)GameCharacter.Sta.Invisible;
 					}
 					GameNPCs[2] = new GameNPC(578,377,GameCharacter.Typ.ObjectBonus06,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Up);
 					// Bonus state here depends only on gameFlags[9]. It is independent of the
 					// gameValues[3] test above that applies to Sonic and the Chao.
-					if(gameFlags[9]) GameNPCs[2].State = 2;
+					if(gameFlags[9]) GameNPCs[2].State = (int)GameCharacter.Sta.Invisible;
 					break;
 
 				case 29:
@@ -349,7 +346,7 @@ namespace Knuckles
 					// gameFlags[0] is the collected flag for this ChinaHat. No other case in this
 					// method reads that index.
 					if(gameFlags[0])
-						GameNPCs[8].State = 2;
+						GameNPCs[8].State = (int)GameCharacter.Sta.Invisible;
 					GameNPCs[2] = new GameNPC(360,202,GameCharacter.Typ.ObjectSavePoint,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Up);
 					GameNPCs[3] = new GameNPC(840,1258,GameCharacter.Typ.ObjectSavePoint,
@@ -390,8 +387,8 @@ namespace Knuckles
 					// the story state inconsistent between areas.
 					if(gameValues[7] >= 5)
 					{		
-						GameNPCs[0].State = 2;
-						GameNPCs[1].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
+						GameNPCs[1].State = (int)GameCharacter.Sta.Invisible;
 					}
 					break;
 
@@ -408,7 +405,7 @@ namespace Knuckles
 					GameNPCs[1] = new GameNPC(493,970,GameCharacter.Typ.ObjectBonus01,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Up);
 					if(gameFlags[11]) 
-						GameNPCs[1].State = 2;
+						GameNPCs[1].State = (int)GameCharacter.Sta.Invisible;
 					GameNPCs[0] = new GameNPC(456,1450,GameCharacter.Typ.ObjectSavePoint,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Up);
 					break;
@@ -429,7 +426,7 @@ namespace Knuckles
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Up);
 					// The dream object here gets 2 once gameValues[5] passes 1. That happens
 					// before area 46 can raise the counter from 3 to 4.
-					if(gameValues[5] > 1) GameNPCs[0].State = 2;
+					if(gameValues[5] > 1) GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					break;
 
 				case 46:
@@ -459,14 +456,14 @@ namespace Knuckles
 					GameNPCs[1].MovementString = "UDLRSSSS";
 					// Hidden after area 46 has moved gameValues[5] from 3 to 4, or at any higher
 					// value.
-					if(gameValues[5] > 3) GameNPCs[1].State = 2;
+					if(gameValues[5] > 3) GameNPCs[1].State = (int)GameCharacter.Sta.Invisible;
 					break;
 
 				case 48:
 					GameNPCs = new GameNPC[1];
 					GameNPCs[0] = new GameNPC(77,42,GameCharacter.Typ.ObjectBonus07,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Up);
-					if(gameFlags[12]) GameNPCs[0].State = 2;
+					if(gameFlags[12]) GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					break;
 
 				case 49:
@@ -477,7 +474,7 @@ namespace Knuckles
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Right);
 					// Sonic here keeps a slot and only changes state once gameFlags[10] is set.
 					// This differs from area 8, where the array is emptied.
-					if(gameFlags[10]) GameNPCs[0].State = 2;
+					if(gameFlags[10]) GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					break;
 
 				case 51:
@@ -540,7 +537,7 @@ namespace Knuckles
 						// scenery start, and those stay visible.
 						for(int i=0;i<25;i++)
 						{
-							GameNPCs[i].State = 2;
+							GameNPCs[i].State = (int)GameCharacter.Sta.Invisible;
 						}
 					}
 
@@ -549,7 +546,7 @@ namespace Knuckles
 					// This ObjectRemoved entry stays in its starting state only when gameValues[7]
 					// is exactly 5. Any other value, lower or higher, sets it to 2. This differs
 					// from the ">= 5" tests used for the Chao in this area.
-					if(gameValues[7] != 5) GameNPCs[54].State = 2;
+					if(gameValues[7] != 5) GameNPCs[54].State = (int)GameCharacter.Sta.Invisible;
 
 
 					// Slot 55 holds a HeroChao with Sta.Invisible at 0,0. It sits after the
@@ -629,7 +626,7 @@ namespace Knuckles
 						GameCharacter.Sta.Walking,GameCharacter.Dir.Down);
 					if(gameValues[7] >= 5)
 					{
-						GameNPCs[0].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					}
 					break;
 
@@ -639,7 +636,7 @@ namespace Knuckles
 						GameCharacter.Sta.Walking,GameCharacter.Dir.Right);
 					if(gameValues[7] >= 5)
 					{
-						GameNPCs[0].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					}
 					break;
 
@@ -649,7 +646,7 @@ namespace Knuckles
 						GameCharacter.Sta.Walking,GameCharacter.Dir.Left);
 					if(gameValues[7] >= 5)
 					{
-						GameNPCs[0].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					}
 					break;
 
@@ -659,7 +656,7 @@ namespace Knuckles
 						GameCharacter.Sta.Walking,GameCharacter.Dir.Left);
 					if(gameValues[7] >= 5)
 					{
-						GameNPCs[0].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					}
 					break;
 
@@ -669,7 +666,7 @@ namespace Knuckles
 						GameCharacter.Sta.Walking,GameCharacter.Dir.Up);
 					if(gameValues[7] >= 5)
 					{
-						GameNPCs[0].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					}
 					break;
 
@@ -679,7 +676,7 @@ namespace Knuckles
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Down);
 					if(gameValues[7] >= 5)
 					{
-						GameNPCs[0].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					}
 					break;
 
@@ -691,8 +688,8 @@ namespace Knuckles
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Up);
 					if(gameValues[7] >= 5)
 					{
-						GameNPCs[0].State = 2;
-						GameNPCs[1].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
+						GameNPCs[1].State = (int)GameCharacter.Sta.Invisible;
 					}
 					break;
 
@@ -702,7 +699,7 @@ namespace Knuckles
 						GameCharacter.Sta.Walking,GameCharacter.Dir.Right);
 					if(gameValues[7] >= 5)
 					{
-						GameNPCs[0].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					}
 					break;
 
@@ -712,7 +709,7 @@ namespace Knuckles
 						GameCharacter.Sta.Walking,GameCharacter.Dir.Down);
 					if(gameValues[7] >= 5)
 					{
-						GameNPCs[0].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					}
 					break;
 
@@ -722,7 +719,7 @@ namespace Knuckles
 						GameCharacter.Sta.Walking,GameCharacter.Dir.Left);
 					if(gameValues[7] >= 5)
 					{
-						GameNPCs[0].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					}
 					break;
 
@@ -732,7 +729,7 @@ namespace Knuckles
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Down);
 					if(gameValues[7] >= 5)
 					{
-						GameNPCs[0].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					}
 					break;
 
@@ -744,8 +741,8 @@ namespace Knuckles
 						GameCharacter.Sta.Walking,GameCharacter.Dir.Right);
 					if(gameValues[7] >= 5)
 					{
-						GameNPCs[0].State = 2;
-						GameNPCs[1].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
+						GameNPCs[1].State = (int)GameCharacter.Sta.Invisible;
 					}
 					break;
 
@@ -755,7 +752,7 @@ namespace Knuckles
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Up);
 					if(gameFlags[13])
 					{
-						GameNPCs[0].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					}
 					GameNPCs[1] = new GameNPC(45,42,GameCharacter.Typ.ObjectDream,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Up);
@@ -763,7 +760,7 @@ namespace Knuckles
 					// platforms in area 51 and 7 for platforms in area 68.
 					if(gameValues[6] > 1)
 					{
-						GameNPCs[1].State = 2;
+						GameNPCs[1].State = (int)GameCharacter.Sta.Invisible;
 					}
 					GameNPCs[2] = new GameNPC(1453,42,GameCharacter.Typ.ObjectSavePoint,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Up);
@@ -780,7 +777,7 @@ namespace Knuckles
 					GameNPCs[0] = new GameNPC(1581,240,GameCharacter.Typ.ObjectBonus03,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Up);
 					// Same item type as area 10, but gameFlags[14] tracks this one separately.
-					if(gameFlags[14]) GameNPCs[0].State = 2;
+					if(gameFlags[14]) GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					GameNPCs[1] = new GameNPC(685,234,GameCharacter.Typ.ObjectSavePoint,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Up);
 					GameNPCs[2] = new GameNPC(685,682,GameCharacter.Typ.ObjectSavePoint,
@@ -797,7 +794,7 @@ namespace Knuckles
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Left);
 					if(gameValues[7] >= 5)
 					{
-						GameNPCs[0].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					}
 					break;
 
@@ -813,15 +810,15 @@ namespace Knuckles
 					// ObjectRemoved entry stays. At 5 or more both get 2.
 					if(gameValues[7] >= 5)
 					{
-						GameNPCs[0].State = 2;
-						GameNPCs[3].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
+						GameNPCs[3].State = (int)GameCharacter.Sta.Invisible;
 					}
 					else if(gameValues[7] >= 3)
 					{
-						GameNPCs[0].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					}
 					else
-						GameNPCs[3].State = 2;
+						GameNPCs[3].State = (int)GameCharacter.Sta.Invisible;
 
 					GameNPCs[1] = new GameNPC(640,608,GameCharacter.Typ.HeroChao,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Down);
@@ -849,7 +846,7 @@ namespace Knuckles
 						// the live map, not to the save, so it is repeated on every entry while
 						// gameValues[7] >= 1.
 						map.Map[1,10] = 0;
-						GameNPCs[0].State = 2;
+						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					}
 					break;
 
@@ -884,17 +881,17 @@ namespace Knuckles
 					// Each bonus in this area uses gameFlags 20 to 25, separate from the flags
 					// that track the same item types in other areas. Collecting one there does not
 					// mark it here.
-					if(gameFlags[20]) GameNPCs[54].State = 2;
-					if(gameFlags[21]) GameNPCs[55].State = 2;
-					if(gameFlags[22]) GameNPCs[56].State = 2;
-					if(gameFlags[23]) GameNPCs[57].State = 2;
-					if(gameFlags[24]) GameNPCs[58].State = 2;
-					if(gameFlags[25]) GameNPCs[59].State = 2;
+					if(gameFlags[20]) GameNPCs[54].State = (int)GameCharacter.Sta.Invisible;
+					if(gameFlags[21]) GameNPCs[55].State = (int)GameCharacter.Sta.Invisible;
+					if(gameFlags[22]) GameNPCs[56].State = (int)GameCharacter.Sta.Invisible;
+					if(gameFlags[23]) GameNPCs[57].State = (int)GameCharacter.Sta.Invisible;
+					if(gameFlags[24]) GameNPCs[58].State = (int)GameCharacter.Sta.Invisible;
+					if(gameFlags[25]) GameNPCs[59].State = (int)GameCharacter.Sta.Invisible;
 					GameNPCs[60] = new GameNPC(194,153,GameCharacter.Typ.ObjectDream,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Up);
 					// Uses ">= 3" on gameValues[7], the same point at which area 68 swaps its Chao
 					// for the ObjectRemoved entry.
-					if(gameValues[7] >= 3) GameNPCs[60].State = 2;
+					if(gameValues[7] >= 3) GameNPCs[60].State = (int)GameCharacter.Sta.Invisible;
 					// Slots 0 to 24 and 26 to 52 repeat the coordinates of area 51's Chao and
 					// scenery, using ObjectRemoved. Slots 25, 49, 50 and 53 keep the same save
 					// points at the same positions. If area 51's layout changes, these entries

@@ -1,10 +1,6 @@
 using System;
-using System.Reflection;
 using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.DirectX;
-using Microsoft.DirectX.DirectDraw;
-using Knuckles;
 
 namespace Knuckles
 {
@@ -32,12 +28,12 @@ namespace Knuckles
 					case ChatType.PlayerAngry:
 						g.FillRectangle(Brushes.MediumVioletRed, 0, 0, width, height);
 						g.DrawRectangle(Pens.PapayaWhip, 2, 2, width - 6, height - 5);
-						g.DrawRectangle(Pens.PapayaWhip, 4, 4, width - INN_COST, height - 9);
+						g.DrawRectangle(Pens.PapayaWhip, 4, 4, width - 10, height - 9);
 						break;
 					default:
 						g.FillRectangle(Brushes.BlueViolet, 0, 0, width, height);
 						g.DrawRectangle(Pens.PaleTurquoise, 2, 2, width - 6, height - 5);
-						g.DrawRectangle(Pens.PaleTurquoise, 4, 4, width - INN_COST, height - 9);
+						g.DrawRectangle(Pens.PaleTurquoise, 4, 4, width - 10, height - 9);
 						break;
 				}
 				
@@ -90,7 +86,7 @@ namespace Knuckles
 				g.FillRectangle(Brushes.Black, 1, 1, width + 1, height + 1);
 				g.FillRectangle(Brushes.MediumVioletRed, 0, 0, width, height);
 				g.DrawRectangle(Pens.PapayaWhip, 2, 2, width - 6, height - 5);
-				g.DrawRectangle(Pens.PapayaWhip, 4, 4, width - INN_COST, height - 9);
+				g.DrawRectangle(Pens.PapayaWhip, 4, 4, width - 10, height - 9);
 				Font font = new Font("Lucida Console", height / 8, GraphicsUnit.Pixel);
 
 				// The highlight bar is drawn before the text so the text stays readable.
@@ -111,38 +107,38 @@ namespace Knuckles
 
 		/// <summary>
 		/// The last entry is always "(Finished Shopping)" with cost -1. itemNo is one shorter than
-		/// si, so that last entry has no inventory index.
+		/// storeItems, so that last entry has no inventory index.
 		/// </summary>
 		private Image ShowStore(int NPCno)
 		{
-			Item[] si;
+			Item[] storeItems;
 			int[] itemNo;
 
 			// Map 63 sells only item 3. Every other map sells items 0 to 2.
 			switch(mapNo)
 			{
 				case 63:
-					si = new Item[2];
+					storeItems = new Item[2];
 					itemNo = new int[1];
-					si[0] = GameContent.Items[3];
+					storeItems[0] = GameContent.Items[3];
 					itemNo[0] = 3;
-					si[1] = new Item("(Finished Shopping)", "", -1);
+					storeItems[1] = new Item("(Finished Shopping)", "", -1);
 					break;
 				default:
-					si = new Item[4];
+					storeItems = new Item[4];
 					itemNo = new int[3];
-					si[0] = GameContent.Items[0];
+					storeItems[0] = GameContent.Items[0];
 					itemNo[0] = 0;
-					si[1] = GameContent.Items[1];
+					storeItems[1] = GameContent.Items[1];
 					itemNo[1] = 1;
-					si[2] = GameContent.Items[2];
+					storeItems[2] = GameContent.Items[2];
 					itemNo[2] = 2;
-					si[3] = new Item("(Finished Shopping)", "", -1);
+					storeItems[3] = new Item("(Finished Shopping)", "", -1);
 					break;
 			}
 
 			// Limits how far the cursor can move, including the finish entry.
-			noChatSelections = si.Length;
+			noChatSelections = storeItems.Length;
 
 
 			int width = 376;
@@ -151,7 +147,7 @@ namespace Knuckles
 			int width1 = width / 2;
 			int height1 = 88;
 
-			int width2 = (int)(width / INN_COST * 2.5);
+			int width2 = (int)(width / 10 * 2.5);
 			int height2 = height1;
 
 			int width3 = width;
@@ -168,7 +164,7 @@ namespace Knuckles
 				g.FillRectangle(Brushes.Black, 1, 1, width1 + 1, height1 + 1);
 				g.FillRectangle(Brushes.MediumVioletRed, 0, 0, width1, height1);
 				g.DrawRectangle(Pens.PapayaWhip, 2, 2, width1 - 6, height1 - 5);
-				g.DrawRectangle(Pens.PapayaWhip, 4, 4, width1 - INN_COST, height1 - 9);
+				g.DrawRectangle(Pens.PapayaWhip, 4, 4, width1 - 10, height1 - 9);
 
 				
 				Font font = new Font("Lucida Console", height1 / 8, GraphicsUnit.Pixel);
@@ -177,16 +173,16 @@ namespace Knuckles
 				// -1 marks the finish entry. Reading itemNo there would go past its end, which is
 				// why the guard follows.
 				shopChoice = -1;
-				if(chatSelection != si.Length - 1)
+				if(chatSelection != storeItems.Length - 1)
 				{
 					shopChoice = itemNo[chatSelection];
 
 					g.FillRectangle(Brushes.Black, width - width2 + 1, 1, width2 + 1, height2 + 1);
 					g.FillRectangle(Brushes.MediumVioletRed, width - width2, 0, width2, height2);
 					g.DrawRectangle(Pens.PapayaWhip, width - width2 + 2, 2, width2 - 6, height2 - 5);
-					g.DrawRectangle(Pens.PapayaWhip, width - width2 + 4, 4, width2 - INN_COST, height2 - 9);
+					g.DrawRectangle(Pens.PapayaWhip, width - width2 + 4, 4, width2 - 10, height2 - 9);
 
-					string[] chatText = {"Cost:", "  " + si[chatSelection].Cost + "M", "Owned:", "  " + player.Items[itemNo[chatSelection]], "Money:","  " + player.Money + "M" };
+					string[] chatText = {"Cost:", "  " + storeItems[chatSelection].Cost + "M", "Owned:", "  " + player.Items[itemNo[chatSelection]], "Money:","  " + player.Money + "M" };
 
 					for(int i = 0; i < chatText.Length; i++)
 					{
@@ -197,27 +193,27 @@ namespace Knuckles
 					g.FillRectangle(Brushes.Black, 1, height - height3 + 1, width3 + 1, height3 + 1);
 					g.FillRectangle(Brushes.MediumVioletRed, 0, height - height3, width3, height3);
 					g.DrawRectangle(Pens.PapayaWhip, 2, height - height3 + 2, width3 - 6, height3 - 5);
-					g.DrawRectangle(Pens.PapayaWhip, 4, height - height3 + 4, width3 - INN_COST, height3 - 9);
-					g.DrawString(si[chatSelection].Description, font, Brushes.Black, 7, height - height3 + 9);
-					g.DrawString(si[chatSelection].Description, font, Brushes.White, 8, height - height3 + 9);
+					g.DrawRectangle(Pens.PapayaWhip, 4, height - height3 + 4, width3 - 10, height3 - 9);
+					g.DrawString(storeItems[chatSelection].Description, font, Brushes.Black, 7, height - height3 + 9);
+					g.DrawString(storeItems[chatSelection].Description, font, Brushes.White, 8, height - height3 + 9);
 				}
 
 				// shopFlag is set only when the highlighted item costs more than the player's
 				// money. The finish entry is never greyed or flagged.
 				shopFlag = false;
-				for(int i = 0; i < si.Length; i++)
+				for(int i = 0; i < storeItems.Length; i++)
 				{
-					if(i < si.Length - 1 && player.Money < si[i].Cost)
+					if(i < storeItems.Length - 1 && player.Money < storeItems[i].Cost)
 					{
 						if(i == chatSelection)
 							shopFlag = true;
-						g.DrawString(si[i].Name, font, Brushes.Brown, 7, 9 + (font.GetHeight(g) + 1) * i);
-						g.DrawString(si[i].Name, font, Brushes.BurlyWood, 8, 9 + (font.GetHeight(g) + 1) * i);
+						g.DrawString(storeItems[i].Name, font, Brushes.Brown, 7, 9 + (font.GetHeight(g) + 1) * i);
+						g.DrawString(storeItems[i].Name, font, Brushes.BurlyWood, 8, 9 + (font.GetHeight(g) + 1) * i);
 					}
 					else
 					{
-						g.DrawString(si[i].Name, font, Brushes.Black, 7, 9 + (font.GetHeight(g) + 1) * i);
-						g.DrawString(si[i].Name, font, Brushes.White, 8, 9 + (font.GetHeight(g) + 1) * i);
+						g.DrawString(storeItems[i].Name, font, Brushes.Black, 7, 9 + (font.GetHeight(g) + 1) * i);
+						g.DrawString(storeItems[i].Name, font, Brushes.White, 8, 9 + (font.GetHeight(g) + 1) * i);
 					}
 				}
 				font.Dispose();
@@ -666,7 +662,7 @@ namespace Knuckles
 				g.FillRectangle(Brushes.Black, x + 1, y + 1, width + 1, height + 1);
 				g.FillRectangle(Brushes.MediumVioletRed, x, y, width, height);
 				g.DrawRectangle(Pens.PapayaWhip, x + 2, y + 2, width - 6, height - 5);
-				g.DrawRectangle(Pens.PapayaWhip, x + 4, y + 4, width - INN_COST, height - 9);
+				g.DrawRectangle(Pens.PapayaWhip, x + 4, y + 4, width - 10, height - 9);
 				Font font = new Font("Lucida Console", 11, GraphicsUnit.Pixel);
 				bool pictures = playerMenuState >= PlayerMenuSta.HiraganaList;
 				float lineHeight = pictures ? 24 : font.GetHeight(g) + 1;
@@ -893,7 +889,7 @@ namespace Knuckles
 				}
 				else
 				{
-					double ratio = 1.3 + battleTransition / INN_COST;
+					double ratio = 1.3 + battleTransition / 10;
 					x = (int)((SCREEN_WIDTH - SCREEN_WIDTH * ratio) / 2);
 					y = (int)((SCREEN_HEIGHT - SCREEN_HEIGHT * ratio) / 2);
 

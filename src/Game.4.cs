@@ -1,7 +1,5 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.DirectX.DirectDraw;
 
 namespace Knuckles
 {

@@ -81,33 +81,33 @@ namespace Knuckles
                         Cursor.Show();
     
                         //Open box to open file with save data
-                        SaveFileDialog openFileDialog = new SaveFileDialog();
-                        openFileDialog.InitialDirectory = ".";
-                        openFileDialog.Filter = "China Land files (*.kicl)|*.kicl|All files (*.*)|*.*";
-                        openFileDialog.FilterIndex = 1;
-                        openFileDialog.RestoreDirectory = true;
-                        openFileDialog.FileName = defaultFileName;
+                        SaveFileDialog saveFileDialog = new SaveFileDialog();
+                        saveFileDialog.InitialDirectory = ".";
+                        saveFileDialog.Filter = "China Land files (*.kicl)|*.kicl|All files (*.*)|*.*";
+                        saveFileDialog.FilterIndex = 1;
+                        saveFileDialog.RestoreDirectory = true;
+                        saveFileDialog.FileName = defaultFileName;
     
-                        if (openFileDialog.ShowDialog() == DialogResult.OK)
+                        if (saveFileDialog.ShowDialog() == DialogResult.OK)
                         {
-                                defaultFileName = openFileDialog.FileName;
+                                defaultFileName = saveFileDialog.FileName;
                                 try
                                 {
                                         TextWriter writer;
-                                        using (writer = new StreamWriter(openFileDialog.OpenFile()))
+                                        using (writer = new StreamWriter(saveFileDialog.OpenFile()))
                                         {
 
                                                 // The header line carries option markers. DoContinue only
                                                 // detects a marker found after position 0, so SAVE_TEXT
                                                 // must stay in front of them.
-                                                string temp = SAVE_TEXT;
+                                                string header = SAVE_TEXT;
                                                 if (!CardAnimations)
-                                                        temp = temp + " (Cards)";
+                                                        header = header + " (Cards)";
                                                 if (!SpriteAnimations)
-                                                        temp = temp + " (Sprites)";
+                                                        header = header + " (Sprites)";
                                                 if (language == Lang.Japanese && GameContent.JapaneseType == GameContent.JapaneseTyp.KnowAllKana)
-                                                        temp = temp + " (Kanji) ~ " + GameContent.KanjiDifficulty;
-                                                writer.WriteLine(temp);
+                                                        header = header + " (Kanji) ~ " + GameContent.KanjiDifficulty;
+                                                writer.WriteLine(header);
                                         
                                                 writer.WriteLine(GameContent.Language(language));
     
@@ -251,14 +251,14 @@ namespace Knuckles
                                                         language = Lang.CustomContinue;
                                                         GameContent.SetLanguageName(reader.ReadLine());
                                                         int noOfVocab = int.Parse(reader.ReadLine());
-                                                        Word[] temp;
+                                                        Word[] words;
                                                         // The word array never has fewer than MIN_VOCABULARY
                                                         // entries. Short lists are padded with "???"
                                                         // placeholder words.
                                                         if (noOfVocab < MIN_VOCABULARY)
-                                                                temp = new Word[MIN_VOCABULARY];
+                                                                words = new Word[MIN_VOCABULARY];
                                                         else
-                                                                temp = new Word[noOfVocab];
+                                                                words = new Word[noOfVocab];
 
                                                         for (int i = 0; i < noOfVocab; i++)
                                                         {
@@ -269,12 +269,12 @@ namespace Knuckles
                                                                 string[] line2 = new string[int.Parse(reader.ReadLine())];
                                                                 for (int j = 0; j < line2.Length; j++)
                                                                         line2[j] = reader.ReadLine();
-                                                                temp[i] = new Word(line1, line2, type);
+                                                                words[i] = new Word(line1, line2, type);
                                                         }
                                                         for (int i = noOfVocab; i < MIN_VOCABULARY; i++)
-                                                                temp[i] = new Word("???", new string[]{"???"}, WordTyp.Other);
+                                                                words[i] = new Word("???", new string[]{"???"}, WordTyp.Other);
 
-                                                        GameContent.Words = temp;
+                                                        GameContent.Words = words;
                                                         GameContent.InitialiseContent(language);
                                                 }
                                                 else if (result == DialogResult.No)
@@ -296,13 +296,13 @@ namespace Knuckles
                                                         // discarded line by line. This keeps the reader
                                                         // aligned with the fields after it.
                                                         reader.ReadLine();
-                                                        int a =int.Parse(reader.ReadLine());
-                                                        for (int i = 0; i < a; i++)
+                                                        int noOfVocab =int.Parse(reader.ReadLine());
+                                                        for (int i = 0; i < noOfVocab; i++)
                                                         {
                                                                 reader.ReadLine();
                                                                 reader.ReadLine();
-                                                                int b = int.Parse(reader.ReadLine());
-                                                                for (int j = 0; j < b; j++)
+                                                                int noOfMeanings = int.Parse(reader.ReadLine());
+                                                                for (int j = 0; j < noOfMeanings; j++)
                                                                         reader.ReadLine();
                                                         }
                                                 }
@@ -329,11 +329,11 @@ namespace Knuckles
                                         player = new GamePlayer(960, 1024, GameCharacter.Typ.Knuckles, GameCharacter.Sta.Standing, GameCharacter.Dir.Down, language);
                                         mapNo = int.Parse(reader.ReadLine());
 
-                                        int no = int.Parse(reader.ReadLine());
-                                        for (int i=0; i<no; i++)
+                                        int count = int.Parse(reader.ReadLine());
+                                        for (int i=0; i<count; i++)
                                                 gameFlags[i] = (reader.ReadLine() == bool.TrueString);
-                                        no = int.Parse(reader.ReadLine());
-                                        for (int i=0; i<no; i++)
+                                        count = int.Parse(reader.ReadLine());
+                                        for (int i=0; i<count; i++)
                                                 gameValues[i] = int.Parse(reader.ReadLine());
 
                                         player.X = int.Parse(reader.ReadLine());
@@ -369,17 +369,17 @@ namespace Knuckles
                                                 player.NoWordsEncountered = int.Parse(reader.ReadLine());
                                                 for (int i=0; i<player.NoWordsEncountered; i++)
                                                 {
-                                                        int tmp = int.Parse(reader.ReadLine());
+                                                        int level = int.Parse(reader.ReadLine());
                                                         // Entries beyond the current vocabulary size are
                                                         // still read, so the reader stays aligned, but they
                                                         // are not stored.
                                                         if (i < GameContent.NoWords)
-                                                                player.InfoWords[i] = tmp;
+                                                                player.InfoWords[i] = level;
                                                 }
                                         }
 
-                                        no = int.Parse(reader.ReadLine());
-                                        for (int i=0; i<no; i++)
+                                        count = int.Parse(reader.ReadLine());
+                                        for (int i=0; i<count; i++)
                                                 player.Items[i] = int.Parse(reader.ReadLine());
 
                                         if (language == Lang.Japanese)

@@ -110,7 +110,7 @@ namespace Knuckles {
                     // counter at once, so consecutive chat cases differ only by the counter value
                     // they leave behind.
                     case 0:
-                        player.State = 0;
+                        player.State = (int)GameCharacter.Sta.Standing;
                         worldState = WorldSta.Chatting;
                         player.ChattingWith = -1;
                         chatPage = 0;
@@ -125,8 +125,8 @@ namespace Knuckles {
                         // Example: Y 100, Speed 4, target 98. 96 is not greater than 98, so Y is
                         // set to 98.
                         if (player.Y - player.Speed > GameNPCs[cutSceneNPC].Y) {
-                            player.Direction = 0;
-                            player.State = 1;
+                            player.Direction = GamePlayer.UP;
+                            player.State = (int)GameCharacter.Sta.Walking;
                             player.Y -= player.Speed;
                         } else {
                             player.Y = GameNPCs[cutSceneNPC].Y;
@@ -135,19 +135,19 @@ namespace Knuckles {
                         break;
                     case 2:
                         // The player walks left until the horizontal gap to the NPC is 85 pixels
-                        // or less. Meanwhile the NPC is set walking ("W") facing direction 3, and
+                        // or less. Meanwhile the NPC is set walking ("W") facing Right, and
                         // is switched back to standing ("S") when the gap is reached.
                         if (player.X - GameNPCs[cutSceneNPC].X > 85) {
-                            GameNPCs[cutSceneNPC].Direction = 3;
-                            GameNPCs[cutSceneNPC].State = 1;
+                            GameNPCs[cutSceneNPC].Direction = GamePlayer.RIGHT;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Walking;
                             GameNPCs[cutSceneNPC].MovementString = "W";
-                            player.Direction = 2;
+                            player.Direction = GamePlayer.LEFT;
                             player.X -= player.Speed;
-                            player.State = 1;
+                            player.State = (int)GameCharacter.Sta.Walking;
                         } else {
                             cutSceneCounter = 3;
-                            player.State = 0;
-                            GameNPCs[cutSceneNPC].State = 0;
+                            player.State = (int)GameCharacter.Sta.Standing;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Standing;
                             GameNPCs[cutSceneNPC].MovementString = "S";
                         }
                         break;
@@ -177,15 +177,15 @@ namespace Knuckles {
                         break;
                     case 6:
                         // The NPC keeps walking left until its X is no longer positive. It then
-                        // gets State 2, which is the value every walk-off in these scenes ends
-                        // with.
+                        // is made Invisible, which is how every walk-off in these scenes
+                        // ends.
                         if (GameNPCs[cutSceneNPC].X > 0) {
-                            GameNPCs[cutSceneNPC].Direction = 2;
-                            GameNPCs[cutSceneNPC].State = 1;
+                            GameNPCs[cutSceneNPC].Direction = GamePlayer.LEFT;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Walking;
                             GameNPCs[cutSceneNPC].MovementString = "W";
                         } else {
                             cutSceneCounter = 7;
-                            GameNPCs[cutSceneNPC].State = 2;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Invisible;
                         }
                         break;
                     case 7:
@@ -205,8 +205,8 @@ namespace Knuckles {
             } else if (cutSceneNo == 1) {
                 switch (cutSceneCounter) {
                     case 0:
-                        player.State = 0;
-                        player.Direction = 2;
+                        player.State = (int)GameCharacter.Sta.Standing;
+                        player.Direction = GamePlayer.LEFT;
                         // This centres the sprite horizontally in the 32-pixel tile at 224, then
                         // adds 7. Example: a width of 20 gives 224 + 6 + 7 = 237. Line 192 does
                         // the same centring vertically in the tile at 160.
@@ -223,11 +223,11 @@ namespace Knuckles {
                         // The same overshoot guard as in scene 0. X is clamped to exactly 384 and
                         // the facing changes to 1 before the walk down begins.
                         if (player.X + player.Speed < 384) {
-                            player.Direction = 3;
-                            player.State = 1;
+                            player.Direction = GamePlayer.RIGHT;
+                            player.State = (int)GameCharacter.Sta.Walking;
                             player.X += player.Speed;
                         } else {
-                            player.Direction = 1;
+                            player.Direction = GamePlayer.DOWN;
                             player.X = 384;
                             cutSceneCounter = 2;
                         }
@@ -236,22 +236,22 @@ namespace Knuckles {
                         // The target Y is the centred position in the tile row at 480, using the
                         // same (32 - size) / 2 centring as at the start of this scene.
                         if (player.Y + player.Speed < 480 + (32 - player.Rectangle.Height) / 2) {
-                            player.Direction = 1;
-                            player.State = 1;
+                            player.Direction = GamePlayer.DOWN;
+                            player.State = (int)GameCharacter.Sta.Walking;
                             player.Y += player.Speed;
                         } else {
-                            player.Direction = 3;
+                            player.Direction = GamePlayer.RIGHT;
                             player.Y = 480 + (32 - player.Rectangle.Height) / 2;
                             cutSceneCounter = 3;
                         }
                         break;
                     case 3:
                         if (player.X + player.Speed < 448 + (32 - player.Rectangle.Width) / 2) {
-                            player.Direction = 3;
-                            player.State = 1;
+                            player.Direction = GamePlayer.RIGHT;
+                            player.State = (int)GameCharacter.Sta.Walking;
                             player.X += player.Speed;
                         } else {
-                            player.State = 0;
+                            player.State = (int)GameCharacter.Sta.Standing;
                             player.X = 448 + (32 - player.Rectangle.Width) / 2;
                             cutSceneCounter = 4;
                         }
@@ -273,7 +273,7 @@ namespace Knuckles {
             } else if (cutSceneNo == 2) {
                 switch (cutSceneCounter) {
                     case 0:
-                        player.State = 0;
+                        player.State = (int)GameCharacter.Sta.Standing;
                         worldState = WorldSta.Chatting;
                         player.ChattingWith = -1;
                         chatPage = 0;
@@ -287,8 +287,8 @@ namespace Knuckles {
                         // the left, so the guards use + Speed and the gap is measured as NPC X
                         // minus player X.
                         if (player.Y + player.Speed < GameNPCs[cutSceneNPC].Y) {
-                            player.Direction = 1;
-                            player.State = 1;
+                            player.Direction = GamePlayer.DOWN;
+                            player.State = (int)GameCharacter.Sta.Walking;
                             player.Y += player.Speed;
                         } else {
                             player.Y = GameNPCs[cutSceneNPC].Y;
@@ -297,12 +297,12 @@ namespace Knuckles {
                         break;
                     case 2:
                         if (GameNPCs[cutSceneNPC].X - player.X > 85) {
-                            player.Direction = 3;
+                            player.Direction = GamePlayer.RIGHT;
                             player.X += player.Speed;
-                            player.State = 1;
+                            player.State = (int)GameCharacter.Sta.Walking;
                         } else {
                             cutSceneCounter = 3;
-                            player.State = 0;
+                            player.State = (int)GameCharacter.Sta.Standing;
                         }
                         break;
                     case 3:
@@ -333,12 +333,12 @@ namespace Knuckles {
                         // The first NPC leaves upward until Y reaches 256. cutSceneNPC is then
                         // switched to 1, so every step from here on drives the second NPC.
                         if (GameNPCs[cutSceneNPC].Y > 256) {
-                            GameNPCs[cutSceneNPC].Direction = 0;
-                            GameNPCs[cutSceneNPC].State = 1;
+                            GameNPCs[cutSceneNPC].Direction = GamePlayer.UP;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Walking;
                             GameNPCs[cutSceneNPC].MovementString = "W";
                         } else {
                             cutSceneCounter = 7;
-                            GameNPCs[cutSceneNPC].State = 2;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Invisible;
                             cutSceneNPC = 1;
                         }
                         break;
@@ -346,14 +346,14 @@ namespace Knuckles {
                         // The second NPC stops 8 pixels to the right of the player, facing up, and
                         // the player turns to face it before the next chat.
                         if (GameNPCs[cutSceneNPC].X > player.X + 8) {
-                            GameNPCs[cutSceneNPC].Direction = 2;
-                            GameNPCs[cutSceneNPC].State = 1;
+                            GameNPCs[cutSceneNPC].Direction = GamePlayer.LEFT;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Walking;
                             GameNPCs[cutSceneNPC].MovementString = "W";
                         } else {
-                            GameNPCs[cutSceneNPC].Direction = 0;
-                            GameNPCs[cutSceneNPC].State = 0;
+                            GameNPCs[cutSceneNPC].Direction = GamePlayer.UP;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Standing;
                             GameNPCs[cutSceneNPC].MovementString = "S";
-                            player.Direction = 1;
+                            player.Direction = GamePlayer.DOWN;
                             cutSceneCounter = 8;
                         }
                         break;
@@ -369,22 +369,22 @@ namespace Knuckles {
                         // The NPC walks left to X 192 and then up to Y 256. It has two legs, so it
                         // is tracked by two separate steps.
                         if (GameNPCs[cutSceneNPC].X > 192) {
-                            GameNPCs[cutSceneNPC].Direction = 2;
-                            GameNPCs[cutSceneNPC].State = 1;
+                            GameNPCs[cutSceneNPC].Direction = GamePlayer.LEFT;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Walking;
                             GameNPCs[cutSceneNPC].MovementString = "W";
                         } else {
-                            player.Direction = 2;
+                            player.Direction = GamePlayer.LEFT;
                             cutSceneCounter = 10;
                         }
                         break;
                     case 10:
                         if (GameNPCs[cutSceneNPC].Y > 256) {
-                            GameNPCs[cutSceneNPC].Direction = 0;
-                            GameNPCs[cutSceneNPC].State = 1;
+                            GameNPCs[cutSceneNPC].Direction = GamePlayer.UP;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Walking;
                             GameNPCs[cutSceneNPC].MovementString = "W";
                         } else {
                             cutSceneCounter = 11;
-                            GameNPCs[cutSceneNPC].State = 2;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Invisible;
                         }
                         break;
                     case 11:
@@ -408,15 +408,15 @@ namespace Knuckles {
                         // repeats until the player is in place.
                         cutSceneNPC = 0;
                         // The player is brought to 10 pixels left of NPC 0 and then faces up
-                        // (Direction 0). After the chat, the player backs off to 100 pixels left
+                        // (Up). After the chat, the player backs off to 100 pixels left
                         // of it.
                         if (player.X + player.Speed < GameNPCs[cutSceneNPC].X - 10) {
-                            player.Direction = 3;
-                            player.State = 1;
+                            player.Direction = GamePlayer.RIGHT;
+                            player.State = (int)GameCharacter.Sta.Walking;
                             player.X += player.Speed;
                         } else {
-                            player.State = 0;
-                            player.Direction = 0;
+                            player.State = (int)GameCharacter.Sta.Standing;
+                            player.Direction = GamePlayer.UP;
                             player.X = GameNPCs[cutSceneNPC].X - 10;
                             cutSceneCounter = 1;
                         }
@@ -432,11 +432,11 @@ namespace Knuckles {
                         break;
                     case 2:
                         if (player.X - player.Speed > GameNPCs[cutSceneNPC].X - 100) {
-                            player.Direction = 2;
-                            player.State = 1;
+                            player.Direction = GamePlayer.LEFT;
+                            player.State = (int)GameCharacter.Sta.Walking;
                             player.X -= player.Speed;
                         } else {
-                            player.State = 0;
+                            player.State = (int)GameCharacter.Sta.Standing;
                             player.X = GameNPCs[cutSceneNPC].X - 100;
                             cutSceneCounter = 3;
                         }
@@ -452,12 +452,12 @@ namespace Knuckles {
                     case 0:
                         cutSceneNPC = 0;
                         if (player.X + player.Speed < GameNPCs[cutSceneNPC].X - 10) {
-                            player.Direction = 3;
-                            player.State = 1;
+                            player.Direction = GamePlayer.RIGHT;
+                            player.State = (int)GameCharacter.Sta.Walking;
                             player.X += player.Speed;
                         } else {
-                            player.State = 0;
-                            player.Direction = 0;
+                            player.State = (int)GameCharacter.Sta.Standing;
+                            player.Direction = GamePlayer.UP;
                             player.X = GameNPCs[cutSceneNPC].X - 10;
                             cutSceneCounter = 1;
                         }
@@ -473,11 +473,11 @@ namespace Knuckles {
                         break;
                     case 2:
                         if (player.X - player.Speed > GameNPCs[cutSceneNPC].X - 100) {
-                            player.Direction = 2;
-                            player.State = 1;
+                            player.Direction = GamePlayer.LEFT;
+                            player.State = (int)GameCharacter.Sta.Walking;
                             player.X -= player.Speed;
                         } else {
-                            player.State = 0;
+                            player.State = (int)GameCharacter.Sta.Standing;
                             player.X = GameNPCs[cutSceneNPC].X - 100;
                             cutSceneCounter = 3;
                         }
@@ -493,12 +493,12 @@ namespace Knuckles {
                     case 0:
                         cutSceneNPC = 0;
                         if (player.X + player.Speed < GameNPCs[cutSceneNPC].X - 10) {
-                            player.Direction = 3;
-                            player.State = 1;
+                            player.Direction = GamePlayer.RIGHT;
+                            player.State = (int)GameCharacter.Sta.Walking;
                             player.X += player.Speed;
                         } else {
-                            player.State = 0;
-                            player.Direction = 0;
+                            player.State = (int)GameCharacter.Sta.Standing;
+                            player.Direction = GamePlayer.UP;
                             player.X = GameNPCs[cutSceneNPC].X - 10;
                             cutSceneCounter = 1;
                         }
@@ -516,11 +516,11 @@ namespace Knuckles {
                         // Unlike scenes 3 and 4, this scene ends with the player 100 pixels to the
                         // right of the NPC.
                         if (player.X + player.Speed < GameNPCs[cutSceneNPC].X + 100) {
-                            player.Direction = 3;
-                            player.State = 1;
+                            player.Direction = GamePlayer.RIGHT;
+                            player.State = (int)GameCharacter.Sta.Walking;
                             player.X += player.Speed;
                         } else {
-                            player.State = 0;
+                            player.State = (int)GameCharacter.Sta.Standing;
                             player.X = GameNPCs[cutSceneNPC].X + 100;
                             cutSceneCounter = 3;
                         }
@@ -534,8 +534,8 @@ namespace Knuckles {
             } else if (cutSceneNo == 6) {
                 switch (cutSceneCounter) {
                     case 0:
-                        player.State = 0;
-                        player.Direction = 2;
+                        player.State = (int)GameCharacter.Sta.Standing;
+                        player.Direction = GamePlayer.LEFT;
                         worldState = WorldSta.Chatting;
                         player.ChattingWith = -1;
                         chatPage = 0;
@@ -549,16 +549,16 @@ namespace Knuckles {
                             // The NPC's Y is pinned to the player's on every step, so the two meet
                             // on the same row however far apart they started.
                             GameNPCs[cutSceneNPC].Y = player.Y;
-                            GameNPCs[cutSceneNPC].Direction = 3;
-                            GameNPCs[cutSceneNPC].State = 1;
+                            GameNPCs[cutSceneNPC].Direction = GamePlayer.RIGHT;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Walking;
                             GameNPCs[cutSceneNPC].MovementString = "W";
-                            player.Direction = 2;
+                            player.Direction = GamePlayer.LEFT;
                             player.X -= player.Speed;
-                            player.State = 1;
+                            player.State = (int)GameCharacter.Sta.Walking;
                         } else {
                             cutSceneCounter = 2;
-                            player.State = 0;
-                            GameNPCs[cutSceneNPC].State = 0;
+                            player.State = (int)GameCharacter.Sta.Standing;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Standing;
                             GameNPCs[cutSceneNPC].MovementString = "S";
                         }
                         break;
@@ -587,15 +587,15 @@ namespace Knuckles {
                         cutSceneCounter = 5;
                         break;
                     case 5:
-                        // The NPC walks left until it is 256 pixels past the player, then takes
-                        // State 2.
+                        // The NPC walks left until it is 256 pixels past the player, then is
+                        // made Invisible.
                         if (GameNPCs[cutSceneNPC].X > player.X - 256) {
-                            GameNPCs[cutSceneNPC].Direction = 2;
-                            GameNPCs[cutSceneNPC].State = 1;
+                            GameNPCs[cutSceneNPC].Direction = GamePlayer.LEFT;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Walking;
                             GameNPCs[cutSceneNPC].MovementString = "W";
                         } else {
                             cutSceneCounter = 6;
-                            GameNPCs[cutSceneNPC].State = 2;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Invisible;
                         }
                         break;
                     case 6:
@@ -620,12 +620,12 @@ namespace Knuckles {
                         // the NPC from above or below. The final snap makes the Y values exactly
                         // equal.
                         if (player.Y - player.Speed > GameNPCs[cutSceneNPC].Y) {
-                            player.Direction = 0;
-                            player.State = 1;
+                            player.Direction = GamePlayer.UP;
+                            player.State = (int)GameCharacter.Sta.Walking;
                             player.Y -= player.Speed;
                         } else if (player.Y + player.Speed < GameNPCs[cutSceneNPC].Y) {
-                            player.Direction = 1;
-                            player.State = 1;
+                            player.Direction = GamePlayer.DOWN;
+                            player.State = (int)GameCharacter.Sta.Walking;
                             player.Y += player.Speed;
                         } else {
                             player.Y = GameNPCs[cutSceneNPC].Y;
@@ -634,16 +634,16 @@ namespace Knuckles {
                         break;
                     case 1:
                         if (player.X - GameNPCs[cutSceneNPC].X > 85) {
-                            GameNPCs[cutSceneNPC].Direction = 3;
-                            GameNPCs[cutSceneNPC].State = 1;
+                            GameNPCs[cutSceneNPC].Direction = GamePlayer.RIGHT;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Walking;
                             GameNPCs[cutSceneNPC].MovementString = "W";
-                            player.Direction = 2;
+                            player.Direction = GamePlayer.LEFT;
                             player.X -= player.Speed;
-                            player.State = 1;
+                            player.State = (int)GameCharacter.Sta.Walking;
                         } else {
                             cutSceneCounter = 2;
-                            player.State = 0;
-                            GameNPCs[cutSceneNPC].State = 0;
+                            player.State = (int)GameCharacter.Sta.Standing;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Standing;
                             GameNPCs[cutSceneNPC].MovementString = "S";
                         }
                         break;
@@ -680,8 +680,8 @@ namespace Knuckles {
             } else if (cutSceneNo == 8) {
                 switch (cutSceneCounter) {
                     case 0:
-                        player.State = 0;
-                        player.Direction = 3;
+                        player.State = (int)GameCharacter.Sta.Standing;
+                        player.Direction = GamePlayer.RIGHT;
                         worldState = WorldSta.Chatting;
                         player.ChattingWith = -1;
                         chatPage = 0;
@@ -700,8 +700,8 @@ namespace Knuckles {
             } else if (cutSceneNo == 9) {
                 switch (cutSceneCounter) {
                     case 0:
-                        player.State = 0;
-                        player.Direction = 1;
+                        player.State = (int)GameCharacter.Sta.Standing;
+                        player.Direction = GamePlayer.DOWN;
                         worldState = WorldSta.Chatting;
                         player.ChattingWith = -1;
                         chatPage = 0;
@@ -717,12 +717,12 @@ namespace Knuckles {
                         break;
                     case 1:
                         if (GameNPCs[cutSceneNPC].Y - player.Y > 35) {
-                            GameNPCs[cutSceneNPC].Direction = 0;
-                            GameNPCs[cutSceneNPC].State = 1;
+                            GameNPCs[cutSceneNPC].Direction = GamePlayer.UP;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Walking;
                             GameNPCs[cutSceneNPC].MovementString = "W";
                         } else {
                             cutSceneCounter = 2;
-                            GameNPCs[cutSceneNPC].State = 0;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Standing;
                             GameNPCs[cutSceneNPC].MovementString = "S";
                         }
                         break;
@@ -798,11 +798,11 @@ namespace Knuckles {
                         // GameNPCs on the map where the scene runs.
                         cutSceneNPC = 54;
                         if (player.Y + player.Speed < GameNPCs[cutSceneNPC].Y) {
-                            player.Direction = 1;
-                            player.State = 1;
+                            player.Direction = GamePlayer.DOWN;
+                            player.State = (int)GameCharacter.Sta.Walking;
                             player.Y += player.Speed;
                         } else {
-                            player.State = 0;
+                            player.State = (int)GameCharacter.Sta.Standing;
                             player.Y = GameNPCs[cutSceneNPC].Y;
                             cutSceneCounter = 1;
                         }
@@ -819,13 +819,13 @@ namespace Knuckles {
                         // The player walks right until within 55 pixels of NPC 54, and after the
                         // next chat continues until level with its X.
                         if (GameNPCs[cutSceneNPC].X - player.X > 55) {
-                            player.Direction = 3;
+                            player.Direction = GamePlayer.RIGHT;
                             player.X += player.Speed;
-                            player.State = 1;
+                            player.State = (int)GameCharacter.Sta.Walking;
                         } else {
                             cutSceneCounter = 3;
-                            player.State = 0;
-                            GameNPCs[cutSceneNPC].State = 0;
+                            player.State = (int)GameCharacter.Sta.Standing;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Standing;
                             GameNPCs[cutSceneNPC].MovementString = "S";
                         }
                         break;
@@ -839,12 +839,12 @@ namespace Knuckles {
                         break;
                     case 4:
                         if (player.X < GameNPCs[cutSceneNPC].X) {
-                            player.Direction = 3;
+                            player.Direction = GamePlayer.RIGHT;
                             player.X += player.Speed;
-                            player.State = 1;
+                            player.State = (int)GameCharacter.Sta.Walking;
                         } else {
                             cutSceneCounter = 5;
-                            player.State = 0;
+                            player.State = (int)GameCharacter.Sta.Standing;
                         }
                         break;
                     case 5:
@@ -866,12 +866,12 @@ namespace Knuckles {
                         // screen. The counter stays at 6.
                         if (gameFlags[0]) {
                             if (GameNPCs[cutSceneNPC].Y - player.Y > 35) {
-                                GameNPCs[cutSceneNPC].Direction = 0;
-                                GameNPCs[cutSceneNPC].State = 1;
+                                GameNPCs[cutSceneNPC].Direction = GamePlayer.UP;
+                                GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Walking;
                                 GameNPCs[cutSceneNPC].MovementString = "W";
                             } else {
                                 cutSceneCounter = 7;
-                                GameNPCs[cutSceneNPC].State = 0;
+                                GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Standing;
                                 GameNPCs[cutSceneNPC].MovementString = "S";
                             }
                         } else {
@@ -880,7 +880,7 @@ namespace Knuckles {
                         }
                         break;
                     case 7:
-                        player.Direction = 1;
+                        player.Direction = GamePlayer.DOWN;
                         worldState = WorldSta.Chatting;
                         player.ChattingWith = -1;
                         chatPage = 0;
@@ -890,14 +890,14 @@ namespace Knuckles {
                         break;
                     case 8:
                         // After the chat, NPC 55 walks back down until it is 224 pixels below the
-                        // player again, then takes State 2.
+                        // player again, then is made Invisible.
                         if (GameNPCs[cutSceneNPC].Y - player.Y < 224) {
-                            GameNPCs[cutSceneNPC].Direction = 1;
-                            GameNPCs[cutSceneNPC].State = 1;
+                            GameNPCs[cutSceneNPC].Direction = GamePlayer.DOWN;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Walking;
                             GameNPCs[cutSceneNPC].MovementString = "W";
                         } else {
                             cutSceneCounter = 9;
-                            GameNPCs[cutSceneNPC].State = 2;
+                            GameNPCs[cutSceneNPC].State = (int)GameCharacter.Sta.Invisible;
                         }
                         break;
                     case 9:
@@ -924,26 +924,26 @@ namespace Knuckles {
         /// </summary>
         private void DoMisc() {
             if (mapNo == 19 || mapNo == 42 || mapNo == 47 || mapNo == 64 || mapNo == 66) {
-                // These are the tile coordinates of the player, from 32-pixel tiles.
-                int x = player.X / 32;
-                int y = player.Y / 32;
-                int tX, tY, A, B;
+                // These are the tile coordinates of the player.
+                int x = player.X / TILE_WIDTH;
+                int y = player.Y / TILE_HEIGHT;
+                int tX, tY, tries, i;
 
                 switch (mapNo) {
                     case 42:
                     case 64:
                     case 66:
-                        A = 70;
+                        tries = 70;
                         break;
                     case 47:
-                        A = 45;
+                        tries = 45;
                         break;
                     default:
-                        A = 35;
+                        tries = 35;
                         break;
                 }
 
-                for (B = 0; B < A; B++) {
+                for (i = 0; i < tries; i++) {
                     // Next(n - 2) + 1 gives 1 to n - 2, so the outer border row and column are
                     // never chosen. Example: width 20 gives columns 1 to 18.
                     tX = Rnd.Next(map.Map.GetLength(1) - 2) + 1;
@@ -1051,13 +1051,11 @@ namespace Knuckles {
         /// After a restore, the form is resized to the current screen and the graphics handler is
         /// rebuilt. menuChanged is set so an open player menu is drawn again to the new surface.
         /// </summary>
-        protected void restore(Object Sender, System.EventArgs e) {
-            Screen Resolution;
+        protected void restore(Object sender, System.EventArgs e) {
+            Screen resolution = Screen.FromControl(this);
 
-            Resolution = Screen.FromControl(this);
-
-            Height = Resolution.Bounds.Height;
-            Width = Resolution.Bounds.Width;
+            Height = resolution.Bounds.Height;
+            Width = resolution.Bounds.Width;
 
             graphics = new GraphicsHandler(this);
             if (state == GameState.PlayerMenu) {
@@ -1113,12 +1111,12 @@ namespace Knuckles {
         /// loop skips the outer edge, so x - 1 and x + 1 always stay in range.
         /// </summary>
         private void CreatePlatforms() {
-            int ta;
+            int tile;
 
             for (int y = 1; y < map.Map.GetLength(0) - 1; y++) {
                 for (int x = 1; x < map.Map.GetLength(1) - 1; x++) {
-                    ta = map.Map[y, x];
-                    switch (ta) {
+                    tile = map.Map[y, x];
+                    switch (tile) {
                         case -1:
                             // The scan runs left to right and the right neighbour is overwritten
                             // before it is visited. A run of -1 tiles is therefore triggered only
@@ -1134,15 +1132,13 @@ namespace Knuckles {
         }
 
         private void MakeFullScreen() {
-            Screen Resolution;
-
             // The border is removed before sizing, so the client area covers the whole screen.
             FormBorderStyle = FormBorderStyle.None;
 
-            Resolution = Screen.FromControl(this);
+            Screen resolution = Screen.FromControl(this);
 
-            Height = Resolution.Bounds.Height;
-            Width = Resolution.Bounds.Width;
+            Height = resolution.Bounds.Height;
+            Width = resolution.Bounds.Width;
         }
 
         public void DoTheEnd() {

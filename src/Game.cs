@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.Resources;
 using System.Windows.Forms;
 
 namespace Knuckles
@@ -341,9 +340,9 @@ namespace Knuckles
 					for (int i = 0; i < toDisplay.Count; i++)
 					{
 						GameCharacter tempCh = (GameCharacter)toDisplay[i];
-						// State 2 and the -9999 screen coordinates mark characters that must not
+						// Invisible characters and the -9999 screen coordinates mark characters that must not
 						// be drawn.
-						if (tempCh.State != 2 && tempCh.ScreenX != -9999 && tempCh.ScreenY != -9999)
+						if (tempCh.State != (int)GameCharacter.Sta.Invisible && tempCh.ScreenX != -9999 && tempCh.ScreenY != -9999)
 							tempG.DrawImageUnscaled(tempCh.Show(), tempCh.ScreenX, tempCh.ScreenY);
 					}
 					if (worldState == WorldSta.Chatting && chatPage >= 0)

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Windows.Forms;
 
 namespace Knuckles
 {
@@ -238,8 +237,8 @@ namespace Knuckles
 
 
 			Bitmap backgroundOld = background;
-			// All backgrounds are resampled to 426x266 pixels, whatever their source size.
-			background = new Bitmap(426, 266, System.Drawing.Imaging.PixelFormat.Format32bppPArgb);
+			// All backgrounds are resampled to the screen size, whatever their source size.
+			background = new Bitmap(Game.SCREEN_WIDTH, Game.SCREEN_HEIGHT, System.Drawing.Imaging.PixelFormat.Format32bppPArgb);
 			using (Graphics g = Graphics.FromImage(background))
 			{
 				g.DrawImage(backgroundOld, 0, 0, background.Width, background.Height);
@@ -639,46 +638,45 @@ namespace Knuckles
 				int height;
 				if (lines.Length > 1 && visible || word.ImageCard)
 				{
-					width = (int)(bitmap.Width / 1.8);
-					height = bitmap.Width - 15;
-					int scalingFactor = (int)((float)width / convertBitmap.Height * convertBitmap.Width);
-					if (scalingFactor > height)
+					height = (int)(bitmap.Width / 1.8);
+					width = bitmap.Width - 15;
+					int scaledWidth = (int)((float)height / convertBitmap.Height * convertBitmap.Width);
+					if (scaledWidth > width)
 					{
-						width = (int)((float)height / scalingFactor * width);
+						height = (int)((float)width / scaledWidth * height);
 					}
 					else
 					{
-						height = scalingFactor;
+						width = scaledWidth;
 					}
 				}
 				else
 				{
-					height = bitmap.Width - 15;
-					width = (int)((float)height / convertBitmap.Width * convertBitmap.Height);
+					width = bitmap.Width - 15;
+					height = (int)((float)width / convertBitmap.Width * convertBitmap.Height);
 				}
 				if (word.ImageCard && visible)
 				{
-					height = height * 6 / 7;
 					width = width * 6 / 7;
+					height = height * 6 / 7;
 				}
 				else if (maxLength <= 2)
 				{
 					if (visible)
 					{
-						height = height * 3 / 4 - 5;
 						width = width * 3 / 4 - 5;
+						height = height * 3 / 4 - 5;
 					}
 				}
-				// In this drawing, "height" is the horizontal size and "width" the vertical size.
-				int posX = (bitmap.Width - height) / 2;
-				int posY = bitmap.Height / 9 * 4 - width / 2 - 5;
+				int posX = (bitmap.Width - width) / 2;
+				int posY = bitmap.Height / 9 * 4 - height / 2 - 5;
 				if (maxLength == 1)
 				{
-					g.DrawImage(convertBitmap, posX, posY + 10, height, width);
+					g.DrawImage(convertBitmap, posX, posY + 10, width, height);
 				}
 				else
 				{
-					g.DrawImage(convertBitmap, posX, posY, height, width);
+					g.DrawImage(convertBitmap, posX, posY, width, height);
 				}
 			}
 			if (visible)
@@ -775,7 +773,7 @@ namespace Knuckles
 			Bitmap bitmap2 = new Bitmap(bitmap, bitmap.Width * 2, bitmap.Height * 2);
 			bitmap.Dispose();
 			bitmap = bitmap2;
-			Font font = new Font("Lucida Console", (float)(bitmap.Height / 10 - 1), FontStyle.Regular, GraphicsUnit.Pixel);
+			Font font = new Font("Lucida Console", bitmap.Height / 10 - 1, FontStyle.Regular, GraphicsUnit.Pixel);
 			using (Graphics g = Graphics.FromImage(bitmap))
 			{
 				// writes type of card
@@ -1851,10 +1849,10 @@ namespace Knuckles
 					int posX = (width - bitmap.Width * scaling) / 2;
 					if (Game.CardAnimations || counter > 0) 
 					{
-						// posY = (counter - MAX_TYPE_TIME)^2 makes the card drop in, move up and
+						// posY = (counter - 20)^2 makes the card drop in, move up and
 						// settle. Counter 0 gives 400, counter 20 gives 0, and counter 25 gives
 						// 25, the resting row checked below.
-						posY = (int)Math.Pow(counter - MAX_TYPE_TIME, 2);
+						posY = (int)Math.Pow(counter - 20, 2);
 					}
 					else
 					{
@@ -1863,17 +1861,17 @@ namespace Knuckles
 					g.DrawImageUnscaled(bitmap, posX, posY);
 				}
 
-				// posY is 25 at both counter 15 and counter 25. The counter > MAX_TYPE_TIME test
+				// posY is 25 at both counter 15 and counter 25. The counter > 20 test
 				// takes only the second, where the card comes to rest.
 				if (posY == 25)
 				{
-					if (counter > MAX_TYPE_TIME || !Game.CardAnimations)
+					if (counter > 20 || !Game.CardAnimations)
 					{
 						if (flag3 == -1)
 						{
-							// The card stays shown for MAX_MENU_TIME / 3 seconds (15 / 3 = 5),
+							// The card stays shown for 5 seconds,
 							// counted down in the flag1 == 2 phase.
-							flag3 = MAX_MENU_TIME / 3;
+							flag3 = 5;
 						}
 						Bitmap list2 = ShowList(list, -1);
 						int listX = (width - list2.Width) / 2;
@@ -1892,7 +1890,7 @@ namespace Knuckles
 				counter++;
 				// At counter 40 the card has moved back to row 400, off screen. The next newly met
 				// card then starts.
-				if (counter == MAX_TYPE_TIME*2)
+				if (counter == 40)
 				{
 					flag2++;
 					counter = 0;
@@ -1914,7 +1912,7 @@ namespace Knuckles
 					}
 					else
 					{
-						counter = MAX_TYPE_TIME * 2 - 1;
+						counter = 39;
 					}
 					flag1 = 1;
 					return false;
@@ -1978,11 +1976,11 @@ namespace Knuckles
 					// Each card's drop is delayed by 5 frames per index. A card stops at its stack
 					// row height2 once the drop curve passes it. The sequence ends when the top
 					// card (index noCards - 1) lands.
-					int time = (int)Math.Pow(counter - MAX_TYPE_TIME - i*5, 2);
-					// Cards stack upward by MAX_TYPE_TIME pixels per index. ShowCardStack uses the
+					int time = (int)Math.Pow(counter - 20 - i*5, 2);
+					// Cards stack upward by 20 pixels per index. ShowCardStack uses the
 					// same layout.
-					int height2 = height / 16 * 14 - i * MAX_TYPE_TIME;
-					if (counter - MAX_TYPE_TIME - i*5 > 0 && time > height2)
+					int height2 = height / 16 * 14 - i * 20;
+					if (counter - 20 - i*5 > 0 && time > height2)
 					{
 						g.DrawImage(bitmap, posX, height2, bitmap.Width / 2, bitmap.Height / 2);
 						if (i == noCards - 1)
@@ -2028,13 +2026,13 @@ namespace Knuckles
 				int posY;
 				double scaling = 1.5;
 				// The figure slides in from the right edge at 40 px per frame. It stops at column
-				// width / 16 * ESCAPE_CHANCE, which ShowMain and ShowMovePlayerOut also use.
+				// width / 16 * 10, which ShowMain and ShowMovePlayerOut also use.
 				// counter = -1 signals arrival.
 				posX = width - counter * 40;
 				posY = (height - (int)(sprite.Height * scaling)) / 2 - height / 16;
-				if (posX < (width / 16) * ESCAPE_CHANCE)
+				if (posX < (width / 16) * 10)
 				{
-					posX = (width / 16) * ESCAPE_CHANCE;
+					posX = (width / 16) * 10;
 					counter = -1;
 				}
 				g.DrawImage(sprite, posX, posY, (int)(sprite.Width * scaling), (int)(sprite.Height * scaling));
@@ -2138,7 +2136,7 @@ namespace Knuckles
 				double scaling = 1.5;
 				// The walk out mirrors ShowMovePlayerIn: it starts at the same column and moves
 				// right 40 px per frame until past the buffer width.
-				posX = width / 16 * ESCAPE_CHANCE + counter * 40;
+				posX = width / 16 * 10 + counter * 40;
 				posY = (height - (int)(sprite.Height * scaling)) / 2 - height / 16;
 				
 				
@@ -2209,7 +2207,7 @@ namespace Knuckles
 					{
 						bitmap = ShowCard(i, visible);
 					}
-					int posY = height / 16 * 14 - i * MAX_TYPE_TIME;
+					int posY = height / 16 * 14 - i * 20;
 					g.DrawImage(bitmap, posX, posY, bitmap.Width / 2, bitmap.Height / 2);
 				}
 			}
@@ -2452,11 +2450,11 @@ namespace Knuckles
 		{
 			Font fontBig = new Font("Lucida Console", 20, FontStyle.Bold, GraphicsUnit.Pixel);
 			int posX;
-			int posY = width - 20;
-			int posY2 = 8;
-			posX = posY - (int)g.MeasureString(second.ToString(), fontBig).Width / 2;
-			g.DrawString(second.ToString(), fontBig, Brushes.Black, posX - 2, posY2);
-			g.DrawString(second.ToString(), fontBig, Brushes.Red, posX, posY2);
+			int centreX = width - 20;
+			int posY = 8;
+			posX = centreX - (int)g.MeasureString(second.ToString(), fontBig).Width / 2;
+			g.DrawString(second.ToString(), fontBig, Brushes.Black, posX - 2, posY);
+			g.DrawString(second.ToString(), fontBig, Brushes.Red, posX, posY);
 			fontBig.Dispose();
 		}
 
@@ -2466,19 +2464,19 @@ namespace Knuckles
 			int posY;
 			Bitmap bitmap = framesMain[frameNo];
 			double scaling = 1.5;
-			posX = width / 16 * ESCAPE_CHANCE;
+			posX = width / 16 * 10;
 			posY = (height - (int)(bitmap.Height * scaling)) / 2 - (height / 16);
 			g.DrawImage(bitmap, posX, posY, (int)(bitmap.Width * scaling), (int)(bitmap.Height * scaling));
 		}
 
 		private void ShowLife(Graphics g, int width, int height)
 		{
-			int posX = width - lifeBar.Width - ESCAPE_CHANCE;
+			int posX = width - lifeBar.Width - 10;
 			int posY = height - lifeBar.Height - 25;
 			// Bar fill scales life 0 to 1000 to the bar width minus the border. Colours: red below
 			// 250, orange below 500, green above that; yellow tones while revolution is active,
 			// except in the tutorial.
-			int life = player.Life * (lifeBar.Width - ESCAPE_CHANCE) / 1000 + 1;
+			int life = player.Life * (lifeBar.Width - 10) / GamePlayer.MAX_PLAYER_LIFE + 1;
 			if (player.Life > 0)
 			{
 				Brush brush;
@@ -2553,7 +2551,7 @@ namespace Knuckles
 				}
 				
 				posX = width / 28 * 5;
-				posY = (int)Math.Pow(counter - MAX_TYPE_TIME, 2);
+				posY = (int)Math.Pow(counter - 20, 2);
 				
 				if (language != Game.Lang.Japanese && !battleWords[currentCard].Word.ImageCard)
 				{
@@ -2563,7 +2561,7 @@ namespace Knuckles
 				g.DrawImageUnscaled(bitmap, posX, posY);
 			}
 
-			if ((posY == 25 && counter > MAX_TYPE_TIME) || !Game.CardAnimations)
+			if ((posY == 25 && counter > 20) || !Game.CardAnimations)
 			{
 				flag1 = 0;
 				flag2 = 0;
@@ -3117,7 +3115,7 @@ namespace Knuckles
 				}
 				ShowLife(g, width, height);
 				int posX = width / 28 * 5;
-				int posY = (int)Math.Pow(counter - MAX_TYPE_TIME, 2);
+				int posY = (int)Math.Pow(counter - 20, 2);
 				g.DrawImageUnscaled(bitmap, posX, posY);
 			}
 			if (counter == 0 || !Game.CardAnimations)
@@ -3434,7 +3432,7 @@ namespace Knuckles
 					// draws frame of death
 					int scaling = 2;
 					Point offset = Offset(-1, 0);
-					int posX = width / 2 - MAX_ANSWER_LENGTH - offset.X;
+					int posX = width / 2 - 50 - offset.X;
 					
 					int posX2 = width - (int)Math.Pow(counter, 3);
 					if (posX2 < posX)
@@ -3488,7 +3486,7 @@ namespace Knuckles
 					
 					int scaling = 2;
 					Point offset = Offset(-1, counter);
-					int posX = width/2 - MAX_ANSWER_LENGTH - offset.X;
+					int posX = width/2 - 50 - offset.X;
 					int posY = height/2 - framesAnimation[counter].Height + offset.Y;
 					g.DrawImage(framesAnimation[counter], posX, posY, framesAnimation[counter].Width * scaling, framesAnimation[counter].Height * scaling);
 				}

@@ -1,6 +1,3 @@
-using System.Windows.Forms;
-using Microsoft.DirectX.DirectDraw;
-
 namespace Knuckles
 {
     public partial class GameContent

@@ -1,7 +1,5 @@
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.Windows.Forms;
-using Microsoft.DirectX.DirectDraw;
 
 namespace Knuckles
 {
@@ -36,9 +34,9 @@ namespace Knuckles
             width = Map.GetLength(1);
 
             // Back ground imaging.
-            Bitmap tmp1 = new Bitmap(screenWidth, screenHeight, PixelFormat.Format32bppPArgb);
+            Bitmap buffer = new Bitmap(screenWidth, screenHeight, PixelFormat.Format32bppPArgb);
             string src = OriginalBG(mapNo);
-            using (Graphics g = Graphics.FromImage(tmp1))
+            using (Graphics g = Graphics.FromImage(buffer))
             {
                 // A null source means the level has no background, so it is painted black.
                 if (src != null)
@@ -53,13 +51,13 @@ namespace Knuckles
                         SolidBrush cover = new SolidBrush(Color.FromArgb(150, Color.Red));
                         // Alpha 150 of 255 blends the red over the frame drawn above, leaving it
                         // partly visible.
-                        g.FillRectangle(cover, 0, 0, tmp1.Width, tmp1.Height);
+                        g.FillRectangle(cover, 0, 0, buffer.Width, buffer.Height);
                         cover.Dispose();
                     }
                 }
-                else g.FillRectangle(Brushes.Black, 0, 0, tmp1.Width, tmp1.Height);
+                else g.FillRectangle(Brushes.Black, 0, 0, buffer.Width, buffer.Height);
             }
-            background = tmp1;
+            background = buffer;
 
         }
     }

@@ -1,8 +1,5 @@
 using System.IO;
-using System.Reflection;
-using System.Resources;
 using System.Drawing;
-using System.Drawing.Imaging;
 
 namespace Knuckles
 {
@@ -410,10 +407,9 @@ namespace Knuckles
 		/// </summary>
 		private static Bitmap LoadFrame(string filename)
 		{
-			System.Reflection.Assembly myAssembly = typeof(GameTile).Assembly;
-			using (Stream myStream = myAssembly.GetManifestResourceStream("Knuckles." + filename + ".bmp"))
-			using (Bitmap loaded = new Bitmap(myStream))
-				return (new Bitmap(loaded));
+			using (Stream stream = typeof(GameTile).Assembly.GetManifestResourceStream("Knuckles." + filename + ".bmp"))
+			using (Bitmap loaded = new Bitmap(stream))
+				return new Bitmap(loaded);
 		}
 
 		/// <summary>

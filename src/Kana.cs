@@ -1,7 +1,5 @@
 namespace Knuckles
 {
-	using System.Drawing;
-
 	/// <summary>
 	/// Summary description for Kana.
 	/// </summary>

@@ -1,10 +1,5 @@
 using System.Drawing;
-using System.Drawing.Imaging;
-using System.Drawing.Text;
 using System.Reflection;
-using Microsoft.DirectX;
-using Microsoft.DirectX.DirectDraw;
-using System.Windows.Forms;
 
 namespace Knuckles
 {

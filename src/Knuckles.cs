@@ -1,8 +1,3 @@
-using System.Windows.Forms;
-using System.Drawing.Drawing2D;
-using Microsoft.Win32;
-using System.IO.Compression;
-
 namespace Knuckles
 {
 	/// <summary>

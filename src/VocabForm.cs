@@ -6,7 +6,6 @@ namespace Knuckles
 	using System.Collections;
 	using System.IO;
 	using System.Drawing.Imaging;
-	using System.Drawing.Printing;
 
 	public class VocabForm : System.Windows.Forms.Form
 	{

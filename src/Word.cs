@@ -1,6 +1,5 @@
 namespace Knuckles
 {
-	using System;
 	using System.IO;
 
 	/// <summary>
