@@ -263,8 +263,8 @@ namespace Knuckles
 					GameNPCs[1] = new GameNPC(139,241,GameCharacter.Typ.Chao,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Left);
 					GameNPCs[1].MovementString = "DLRSSSSS";
-					// Slot 1 is set to 2 while gameValues[3] < 2. Area 28 sets its Sonic and Chao
-					// to 2 when gameValues[3] > 1. The two tests are exact complements, so at any
+					// Slot 1 is made Invisible while gameValues[3] < 2. Area 28 hides its Sonic and
+					// Chao when gameValues[3] > 1. The two tests are exact complements, so at any
 					// value exactly one of the two areas keeps that Chao in its starting state.
 					if(gameValues[3] < 2) GameNPCs[1].State = (int)GameCharacter.Sta.Invisible;
 					break;
@@ -382,7 +382,7 @@ namespace Knuckles
 						GameCharacter.Sta.Walking,GameCharacter.Dir.Left);
 					GameNPCs[1] = new GameNPC(416,128,GameCharacter.Typ.LeftRightChaoPink,
 						GameCharacter.Sta.Walking,GameCharacter.Dir.Right);
-					// Both entries get 2 once gameValues[7] reaches 5. The same ">= 5" threshold
+					// Both entries are hidden once gameValues[7] reaches 5. The same ">= 5" threshold
 					// is used in areas 51 to 63, 67 and 68, so changing it here alone would leave
 					// the story state inconsistent between areas.
 					if(gameValues[7] >= 5)
@@ -424,7 +424,7 @@ namespace Knuckles
 					GameNPCs = new GameNPC[1];
 					GameNPCs[0] = new GameNPC(456,202,GameCharacter.Typ.ObjectDream,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Up);
-					// The dream object here gets 2 once gameValues[5] passes 1. That happens
+					// The dream object here is hidden once gameValues[5] passes 1. That happens
 					// before area 46 can raise the counter from 3 to 4.
 					if(gameValues[5] > 1) GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
 					break;
@@ -544,7 +544,7 @@ namespace Knuckles
 					GameNPCs[54] =new GameNPC(374,992,GameCharacter.Typ.ObjectRemoved,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Up);
 					// This ObjectRemoved entry stays in its starting state only when gameValues[7]
-					// is exactly 5. Any other value, lower or higher, sets it to 2. This differs
+					// is exactly 5. Any other value, lower or higher, hides it. This differs
 					// from the ">= 5" tests used for the Chao in this area.
 					if(gameValues[7] != 5) GameNPCs[54].State = (int)GameCharacter.Sta.Invisible;
 
@@ -806,8 +806,8 @@ namespace Knuckles
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Down);
 					// Three bands of gameValues[7] pick which of two entries at the same spot
 					// (352,256) keep their starting state. Below 3 the Chao stays and the
-					// ObjectRemoved entry gets 2. From 3 to 4 the Chao gets 2 and the
-					// ObjectRemoved entry stays. At 5 or more both get 2.
+					// ObjectRemoved entry is hidden. From 3 to 4 the Chao is hidden and the
+					// ObjectRemoved entry stays. At 5 or more both are hidden.
 					if(gameValues[7] >= 5)
 					{
 						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
@@ -837,7 +837,7 @@ namespace Knuckles
 					GameNPCs = new GameNPC[1];
 					GameNPCs[0] = new GameNPC(256,32,GameCharacter.Typ.Sonic,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Right);
-					// Sonic gets 2 and the tile is changed as soon as gameValues[7] reaches 1, the
+					// Sonic is hidden and the tile is changed as soon as gameValues[7] reaches 1, the
 					// lowest threshold on that counter in this method.
 					if(gameValues[7] >= 1)
 					{

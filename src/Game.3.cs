@@ -752,7 +752,7 @@ namespace Knuckles
 		}
 
 		/// <summary>
-		/// When player.Type is 1, the Player moods use indices 3 to 5 instead of 0 to 2. Types
+		/// When the player is ChinaKnuckles, the Player moods use indices 3 to 5 instead of 0 to 2. Types
 		/// without a case return null, and ShowChat then draws no portrait.
 		/// </summary>
 		private Bitmap GetChatPic(ChatType type)
@@ -760,17 +760,17 @@ namespace Knuckles
 			switch(type)
 			{
 				case ChatType.Player:
-					if(player.Type == 1)
+					if(player.Type == (int)GameCharacter.Typ.ChinaKnuckles)
 						return chatPics[3];
 					else
 						return chatPics[0];
 				case ChatType.PlayerHappy:
-					if(player.Type == 1)
+					if(player.Type == (int)GameCharacter.Typ.ChinaKnuckles)
 						return chatPics[4];
 					else
 						return chatPics[1];
 				case ChatType.PlayerAngry:
-					if(player.Type == 1)
+					if(player.Type == (int)GameCharacter.Typ.ChinaKnuckles)
 						return chatPics[5];
 					else
 						return chatPics[2];

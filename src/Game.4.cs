@@ -23,7 +23,7 @@ namespace Knuckles
             // This starts as true, so a case only has to clear it when no exit matched. A case
             // that assigns a destination without clearing it causes the map to be rebuilt after
             // the switch.
-            bool tp = true;
+            bool teleported = true;
             // Prints the tile the player is on every time this runs. It is the quickest way to
             // find the coordinates for a new exit entry.
             Console.WriteLine("X: "+ playerX + "   Y: "+ playerY);
@@ -67,13 +67,13 @@ namespace Knuckles
                         // top row of map 9. X of 832 is tile column 26.
                         player.Direction = GamePlayer.DOWN;
                     } else {
-                        tp = false;
+                        teleported = false;
                     }
                     break;
                 case 2:
                         // Map 2 has only one exit, so any exit tile found here returns to map 1
-                        // without checking the position. tp stays true and the map is always
-                        // rebuilt.
+                        // without checking the position. teleported stays true and the map is
+                        // always rebuilt.
                         mapNo = 1;
                         player.X = 864 + (32 - player.Rectangle.Width) / 2;
                         player.Y = 736 + (32 - player.Rectangle.Height) / 2;
@@ -105,7 +105,7 @@ namespace Knuckles
                         player.Y = 256 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.DOWN;
                     } else {
-                        tp = false;
+                        teleported = false;
                     }
                     break;
                 case 6:
@@ -132,7 +132,7 @@ namespace Knuckles
                         player.Y = (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.DOWN;
                     } else {
-                        tp = false;
+                        teleported = false;
                     }
                     break;
                 case 7:
@@ -147,7 +147,7 @@ namespace Knuckles
                         player.Y = 320 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.DOWN;
                     } else {
-                        tp = false;
+                        teleported = false;
                     }
                     break;
                 case 8:
@@ -167,7 +167,7 @@ namespace Knuckles
                         player.Y = 1024 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.DOWN;
                     } else {
-                        tp = false;
+                        teleported = false;
                     }
                     break;
                 case 9:
@@ -182,7 +182,7 @@ namespace Knuckles
                         player.Y = 32 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.DOWN;
                     } else {
-                        tp = false;
+                        teleported = false;
                     }
                     break;
                 case 10:
@@ -197,7 +197,7 @@ namespace Knuckles
                         player.Y = 32 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.RIGHT;
                     } else {
-                        tp = false;
+                        teleported = false;
                     }
                     break;
                 case 11:
@@ -212,7 +212,7 @@ namespace Knuckles
                         player.Y = 288 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.LEFT;
                     } else {
-                        tp = false;
+                        teleported = false;
                     }
                     break;
                 case 12:
@@ -264,7 +264,7 @@ namespace Knuckles
                         player.Y = 224 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.UP;
                     } else {
-                        tp = false;
+                        teleported = false;
                     }
                     break;
                 case 13:
@@ -303,7 +303,7 @@ namespace Knuckles
                         player.Y = 640 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.UP;
                     } else {
-                        tp = false;
+                        teleported = false;
                     }
                     break;
                 case 18:
@@ -318,7 +318,7 @@ namespace Knuckles
                         player.Y = 32 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.LEFT;
                     } else {
-                        tp = false;
+                        teleported = false;
                     }
                     break;
                 case 19:
@@ -335,7 +335,7 @@ namespace Knuckles
                         player.Y = 160 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.LEFT;
                     } else {
-                        tp = false;
+                        teleported = false;
                     }
                     break;
                 case 20:
@@ -345,7 +345,7 @@ namespace Knuckles
                         player.Y = 288 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.DOWN;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 21:
                         mapNo = 12;
@@ -373,7 +373,7 @@ namespace Knuckles
                         player.Y = 224 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.LEFT;
                     } else {
-                        tp = false;
+                        teleported = false;
                     }
                     break;
                 case 24:
@@ -400,7 +400,7 @@ namespace Knuckles
                         player.Y = 32 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.RIGHT;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 25:
                     if(playerY == 7 && playerX < 2){
@@ -424,7 +424,7 @@ namespace Knuckles
                         player.Y = 32 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.RIGHT;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 26:
                     if(playerY == 7 && playerX < 2){
@@ -448,7 +448,7 @@ namespace Knuckles
                         player.Y = 32 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.RIGHT;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 27:
                     if(playerY == 8){
@@ -467,7 +467,7 @@ namespace Knuckles
                         player.Y = 32 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.RIGHT;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 28:
                     if(playerY == 3){
@@ -481,7 +481,7 @@ namespace Knuckles
                         player.Y = 256 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.DOWN;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 29:
                     if((playerX == 37 || playerX == 38) && playerY == 25){
@@ -515,7 +515,7 @@ namespace Knuckles
                         player.Y = (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.DOWN;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 30:
                     mapNo = 29;
@@ -555,7 +555,7 @@ namespace Knuckles
                         player.X = 864 + (player.X - (playerX) * 32);
                         player.Y += 544;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 35:
                     // Maps 35 to 39 link by shifting the pixel position rather than jumping to a
@@ -581,7 +581,7 @@ namespace Knuckles
                         mapNo = 36;
                         player.Y -= 512;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 36:
                     if(playerX < 8){
@@ -599,7 +599,7 @@ namespace Knuckles
                         mapNo = 35;
                         player.Y -= 512;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 37:
                     // Horizontal edges of map 37 lead back to map 36, and vertical edges lead on
@@ -617,7 +617,7 @@ namespace Knuckles
                         mapNo = 38;
                         player.Y -= 512;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 38:
                     // Leaving map 38 sideways also moves the player up 544 pixels (17 tiles). Map
@@ -638,7 +638,7 @@ namespace Knuckles
                         mapNo = 37;
                         player.Y -= 512;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 39:
                     // Both side edges of map 39 return to map 35, adding back the 544 pixels taken
@@ -663,7 +663,7 @@ namespace Knuckles
                         player.Y = 224 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.LEFT;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 40:
                     // Map 73 repeats these four exits with the same coordinates and destinations.
@@ -689,7 +689,7 @@ namespace Knuckles
                         player.Y = (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.DOWN;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 41:
                     if((playerX == 2 || playerX == 3) && playerY == 10){
@@ -711,7 +711,7 @@ namespace Knuckles
                         player.Y = 736 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.RIGHT;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 42:
                     if(playerY == 0){
@@ -735,7 +735,7 @@ namespace Knuckles
                         player.Y = 32 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.DOWN;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 43:
                     if(playerY == 0){
@@ -749,7 +749,7 @@ namespace Knuckles
                         player.Y = 672 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.DOWN;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 44:
                     if(playerY == 21){
@@ -768,7 +768,7 @@ namespace Knuckles
                         player.Y = 640 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.DOWN;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 45:
                     if(playerY == 20){
@@ -788,7 +788,7 @@ namespace Knuckles
                         player.Y = 160 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.DOWN;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 46:
                     if(playerY == 5){
@@ -807,7 +807,7 @@ namespace Knuckles
                         player.Y = (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.DOWN;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 47:
                     if(playerY == 0){
@@ -816,7 +816,7 @@ namespace Knuckles
                         player.Y = 224 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.LEFT;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 48:
                     if(playerY == 10){
@@ -825,7 +825,7 @@ namespace Knuckles
                         player.Y = 32 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.LEFT;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 49:
                     if((playerX == 30 || playerX == 31) && playerY == 7){
@@ -839,7 +839,7 @@ namespace Knuckles
                         player.Y = 64 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.DOWN;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 50:
                     if(playerY == 2){
@@ -855,7 +855,7 @@ namespace Knuckles
                         player.Y = 2304 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.DOWN;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 51:
                     // Map 51 is a hub with many two-tile-wide doors. Each leads to a small map
@@ -944,7 +944,7 @@ namespace Knuckles
                         player.Y = 64 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.DOWN;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 52:
                         mapNo = 51;
@@ -1030,7 +1030,7 @@ namespace Knuckles
                         player.Y = 1120 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.LEFT;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 65:
                     if(playerY == 23){
@@ -1049,7 +1049,7 @@ namespace Knuckles
                         player.Y = 32 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.LEFT;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 66:
                     if(playerY == 1){
@@ -1072,10 +1072,10 @@ namespace Knuckles
                             player.Direction = GamePlayer.DOWN;
                         }
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 67:
-                    // Row 3 is the only exit handled here, and tp is not cleared when it fails.
+                    // Row 3 is the only exit handled here, and teleported is not cleared when it fails.
                     if(playerY == 3){
                         mapNo = 66;
                         player.X = 544 + (32 - player.Rectangle.Width) / 2;
@@ -1116,7 +1116,7 @@ namespace Knuckles
                         player.Y = 64 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.DOWN;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 69:
                     if(playerY == 2){
@@ -1125,7 +1125,7 @@ namespace Knuckles
                         player.Y = 32 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.LEFT;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 70:
                         mapNo = 68;
@@ -1169,7 +1169,7 @@ namespace Knuckles
                         player.Y = (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.LEFT;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 73:
                 // Map 73 repeats map 40's four exits and adds the two doors to maps 74 and 75.
@@ -1204,7 +1204,7 @@ namespace Knuckles
                         player.Y = 288 + (32 - player.Rectangle.Height) / 2;
                         player.Direction = GamePlayer.UP;
                     } else
-                        tp = false;
+                        teleported = false;
                     break;
                 case 74:
                         mapNo = 73;
@@ -1227,8 +1227,8 @@ namespace Knuckles
             }
 
             // A new GameMap is built only when an exit matched. Unmatched tiles on conditional
-            // maps set tp to false and keep the current map in place.
-            if(tp){
+            // maps set teleported to false and keep the current map in place.
+            if(teleported){
                 // The map is rebuilt before SetUpMap runs, and both use the mapNo set above.
                 // Changing mapNo after this point would leave the two out of step.
                 map = new GameMap(mapNo, SCREEN_WIDTH, SCREEN_HEIGHT);

@@ -678,8 +678,8 @@ namespace Knuckles
 			chattingWith = -1;
 			noWordsEncountered = 0;
 			// For a Clueless player every kana count starts at 0. Otherwise the whole kana sets count
-			// as already encountered, and their Info entries are set to 4 below so they count as
-			// learnt.
+			// as already encountered, and their Info entries are set to MAX_CHARACTER_LEARNT_LEVEL
+			// below so they count as learnt.
 			if (GameContent.JapaneseType == GameContent.JapaneseTyp.Clueless)
 			{
 				noKatakanaEncountered = 0;
@@ -718,7 +718,7 @@ namespace Knuckles
 					}
 					else
 					{
-						InfoKatakana[i] = 4;
+						InfoKatakana[i] = Game.MAX_CHARACTER_LEARNT_LEVEL;
 					}
 				}
 				InfoHiragana = new int[GameContent.NoHiragana];
@@ -730,7 +730,7 @@ namespace Knuckles
 					}
 					else
 					{
-						InfoHiragana[i] = 4;
+						InfoHiragana[i] = Game.MAX_CHARACTER_LEARNT_LEVEL;
 					}
 				}
 				InfoKatakanaComb = new int[GameContent.NoKatakanaComb];
@@ -742,7 +742,7 @@ namespace Knuckles
 					}
 					else
 					{
-						InfoKatakanaComb[i] = 4;
+						InfoKatakanaComb[i] = Game.MAX_CHARACTER_LEARNT_LEVEL;
 					}
 				}
 				InfoHiraganaComb = new int[GameContent.NoHiraganaComb];
@@ -754,7 +754,7 @@ namespace Knuckles
 					}
 					else
 					{
-						InfoHiraganaComb[i] = 4;
+						InfoHiraganaComb[i] = Game.MAX_CHARACTER_LEARNT_LEVEL;
 					}
 				}
 				InfoKanjiCore = new int[GameContent.NoKanji];
@@ -839,7 +839,7 @@ namespace Knuckles
 			for (int i = 0; i < noWordsEncountered; i++)
 			{
 				// A word counts as learnt at score 3 or more. Kana and kanji readings need only 2.
-				if (InfoWords[i] >= 3)
+				if (InfoWords[i] >= Game.WORD_LEARNT_LEVEL)
 				{
 					noWordsLearnt++;
 				}
@@ -853,7 +853,7 @@ namespace Knuckles
 			int noKatakanaLearnt = 0;
 			for (int i = 0; i < noKatakanaEncountered; i++)
 			{
-				if (InfoKatakana[i] >= 2)
+				if (InfoKatakana[i] >= Game.CHARACTER_LEARNT_LEVEL)
 				{
 					noKatakanaLearnt++;
 				}
@@ -867,7 +867,7 @@ namespace Knuckles
 			int noHiraganaLearnt = 0;
 			for (int i = 0; i < noHiraganaEncountered; i++)
 			{
-				if (InfoHiragana[i] >= 2)
+				if (InfoHiragana[i] >= Game.CHARACTER_LEARNT_LEVEL)
 				{
 					noHiraganaLearnt++;
 				}
@@ -881,7 +881,7 @@ namespace Knuckles
 			int noKatakanaCombLearnt = 0;
 			for (int i = 0; i < noKatakanaCombEncountered; i++)
 			{
-				if (InfoKatakanaComb[i] >= 2)
+				if (InfoKatakanaComb[i] >= Game.CHARACTER_LEARNT_LEVEL)
 				{
 					noKatakanaCombLearnt++;
 				}
@@ -895,7 +895,7 @@ namespace Knuckles
 			int noHiraganaCombLearnt = 0;
 			for (int i = 0; i < noHiraganaCombEncountered; i++)
 			{
-				if (InfoHiraganaComb[i] >= 2)
+				if (InfoHiraganaComb[i] >= Game.CHARACTER_LEARNT_LEVEL)
 				{
 					noHiraganaCombLearnt++;
 				}
@@ -910,15 +910,15 @@ namespace Knuckles
 			for (int i = 0; i < noKanjiEncountered; i++)
 			{
 				int grade = 0;
-				if (InfoKanjiCore[i] >= 2)
+				if (InfoKanjiCore[i] >= Game.CHARACTER_LEARNT_LEVEL)
 				{
 					grade += 1;
 				}
-				if ((InfoKanjiOn[i] >= 2))
+				if ((InfoKanjiOn[i] >= Game.CHARACTER_LEARNT_LEVEL))
 				{
 					grade += 1;
 				}
-				if ((InfoKanjiKun[i] >= 2))
+				if ((InfoKanjiKun[i] >= Game.CHARACTER_LEARNT_LEVEL))
 				{
 					grade += 1;
 				}
@@ -938,7 +938,7 @@ namespace Knuckles
 			int noKanjiCoreLearnt = 0;
 			for (int i = 0; i < noKanjiEncountered; i++)
 			{
-				if ( InfoKanjiCore[i] >= 2)
+				if ( InfoKanjiCore[i] >= Game.CHARACTER_LEARNT_LEVEL)
 				{
 					noKanjiCoreLearnt++;
 				}
@@ -953,7 +953,7 @@ namespace Knuckles
 			{
 				// A kanji with no on readings counts as learnt here whatever its score.
 				// NoKanjiKunLearnt does the same for kun readings.
-				if ((!GameContent.Kanji[i].HasOnReadings) || (InfoKanjiOn[i] >= 2))
+				if ((!GameContent.Kanji[i].HasOnReadings) || (InfoKanjiOn[i] >= Game.CHARACTER_LEARNT_LEVEL))
 				{
 					noKanjiOnLearnt++;
 				}
@@ -966,7 +966,7 @@ namespace Knuckles
 			int noKanjiKunLearnt = 0;
 			for (int i = 0; i < noKanjiEncountered; i++)
 			{
-				if ((!GameContent.Kanji[i].HasKunReadings) || (InfoKanjiKun[i] >= 2))
+				if ((!GameContent.Kanji[i].HasKunReadings) || (InfoKanjiKun[i] >= Game.CHARACTER_LEARNT_LEVEL))
 				{
 					noKanjiKunLearnt++;
 				}
@@ -990,7 +990,7 @@ namespace Knuckles
 			int counter = 0;
 			for (int i = 0; i < noWordsEncountered; i++)
 			{
-				if (InfoWords[i] < 3)
+				if (InfoWords[i] < Game.WORD_LEARNT_LEVEL)
 				{
 					unlearntWords[counter] = GameContent.Words[i];
 					counter++;
@@ -1014,7 +1014,7 @@ namespace Knuckles
 			int counter = 0;
 			for (int i = 0; i < noKatakanaEncountered; i++)
 			{
-				if (InfoKatakana[i] < 2)
+				if (InfoKatakana[i] < Game.CHARACTER_LEARNT_LEVEL)
 				{
 					unlearntKatakana[counter] = GameContent.Katakana[i];
 					counter++;
@@ -1038,7 +1038,7 @@ namespace Knuckles
 			int counter = 0;
 			for (int i = 0; i < noHiraganaEncountered; i++)
 			{
-				if (InfoHiragana[i] < 2)
+				if (InfoHiragana[i] < Game.CHARACTER_LEARNT_LEVEL)
 				{
 					unlearntHiragana[counter] = GameContent.Hiragana[i];
 					counter++;
@@ -1062,7 +1062,7 @@ namespace Knuckles
 			int counter = 0;
 			for (int i = 0; i < noKatakanaCombEncountered; i++)
 			{
-				if (InfoKatakanaComb[i] < 2)
+				if (InfoKatakanaComb[i] < Game.CHARACTER_LEARNT_LEVEL)
 				{
 					unlearntKatakanaComb[counter] = GameContent.KatakanaComb[i];
 					counter++;
@@ -1086,7 +1086,7 @@ namespace Knuckles
 			int counter = 0;
 			for (int i = 0; i < noHiraganaCombEncountered; i++)
 			{
-				if (InfoHiraganaComb[i] < 2)
+				if (InfoHiraganaComb[i] < Game.CHARACTER_LEARNT_LEVEL)
 				{
 					unlearntHiraganaComb[counter] = GameContent.HiraganaComb[i];
 					counter++;
@@ -1111,22 +1111,22 @@ namespace Knuckles
 			for (int i = 0; i < noKanjiEncountered; i++)
 			{
 				int grade = 0;
-				if (InfoKanjiCore[i] >= 2)
+				if (InfoKanjiCore[i] >= Game.CHARACTER_LEARNT_LEVEL)
 				{
 					grade += 1;
 				}
-				if ((InfoKanjiOn[i] >= 2))
+				if ((InfoKanjiOn[i] >= Game.CHARACTER_LEARNT_LEVEL))
 				{
 					grade += 1;
 				}
-				if ((InfoKanjiKun[i] >= 2))
+				if ((InfoKanjiKun[i] >= Game.CHARACTER_LEARNT_LEVEL))
 				{
 					grade += 1;
 				}
 
-				// Same as grade < 2. This must stay the complement of the test in NoKanjiLearnt,
-				// or the array size above will not match the number of entries.
-				if (grade+1 < 3)
+				// This must stay the complement of the test in NoKanjiLearnt, or the array size
+				// above will not match the number of entries.
+				if (grade < 2)
 				{
 					unlearntKanji[counter] = GameContent.Kanji[i];
 					counter++;
