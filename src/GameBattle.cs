@@ -4096,7 +4096,7 @@ namespace Knuckles
 				// Removes spaces and ASCII and full-width punctuation, including the ideographic
 				// space, after trimming and lower-casing. Only letters, digits and kana/kanji are
 				// compared.
-				if (" ,./<>?;':\"[]{}\\|=_+`~!@#$%^&*()\u3000、。・＜＞？；’：￥”「」｛｝｜＝＋＿‘～！＠＃＄％＾＆＊（）".IndexOf(c) == -1)
+				if (Game.FILTER_CHARACTERS.IndexOf(c) == -1)
 				{
 					cleanString += c;
 				}
