@@ -12,11 +12,7 @@ namespace Knuckles
         /// </summary>
         private static Word[] JapaneseVocabOther()
         {
-            // Holds the same reference as GameWords. Returning it adds no copy, so the caller
-            // receives the very array built below.
-            Word[] myWords;
-
-            Word[] GameWords =
+            Word[] words =
                 new Word[]
                           {
                               new Word("small", new[] {"chiisai"}, WordTyp.Other),
@@ -276,10 +272,7 @@ namespace Knuckles
 
             // The array is returned as built, with no filtering, sorting or removal of repeated
             // prompts, so its length equals the number of entries written above, repeats included.
-            myWords = GameWords;
-            // The result is never null and never empty, because the initializer above always
-            // supplies entries.
-            return myWords;
+            return words;
         }
     }
 }

@@ -46,7 +46,7 @@ namespace Knuckles
 			// stored in Words is found; an equal copy gives -1.
 			for ( int i = 0; i < Words.Length; i++ )
 			{
-				if ( (object)Words[i] == (object)word )
+				if ( Words[i] == word )
 				{
 					return i;
 				}
@@ -68,7 +68,7 @@ namespace Knuckles
 			{
 				// Reference comparison, as in IndexOfWord: only the instance held in Katakana
 				// matches, not a hiragana Kana built from the same syllable.
-				if ( (object)Katakana[i] == (object)katakana )
+				if ( Katakana[i] == katakana )
 				{
 					return i;
 				}
@@ -88,7 +88,7 @@ namespace Knuckles
 			{
 				// Hiragana and Katakana hold separate instances built from the same syllables, so
 				// a katakana never matches here.
-				if ( (object)Hiragana[i] == (object)hiragana )
+				if ( Hiragana[i] == hiragana )
 				{
 					return i;
 				}
@@ -108,7 +108,7 @@ namespace Knuckles
 			for ( int i = 0; i < KatakanaComb.Length; i++ )
 			{
 				// Only instances created by InitialiseKanaComb can match, by reference.
-				if ( (object)KatakanaComb[i] == (object)katakanaComb )
+				if ( KatakanaComb[i] == katakanaComb )
 				{
 					return i;
 				}
@@ -127,7 +127,7 @@ namespace Knuckles
 		{
 			for ( int i = 0; i < HiraganaComb.Length; i++ )
 			{
-				if ( (object)HiraganaComb[i] == (object)hiraganaComb )
+				if ( HiraganaComb[i] == hiraganaComb )
 				{
 					return i;
 				}
@@ -147,7 +147,7 @@ namespace Knuckles
 			{
 				// Reference comparison against the stored Character instances; returns -1 if
 				// absent.
-				if ( (object)Kanji[i] == (object)kanji )
+				if ( Kanji[i] == kanji )
 				{
 					return i;
 				}

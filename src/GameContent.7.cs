@@ -91,7 +91,7 @@ namespace Knuckles
         {
             string returnWord = "";
 
-            int longestMatch, longestMatchCount, i, k;
+            int longestMatch, longestMatchRow, i, k;
 
             // Greedy longest-match pass: each step consumes the longest prefix found in
             // kanaRelationship columns 1 to 3 and emits that row's column 0; an unmatched
@@ -99,7 +99,7 @@ namespace Knuckles
             while (word.Length > 0)
             {
                 longestMatch = 0;
-                longestMatchCount = -1;
+                longestMatchRow = -1;
 
                 for (i = 0; i < kanaRelationship.GetLength(0); i++)
                 {
@@ -107,7 +107,7 @@ namespace Knuckles
                     {
                         if (word.StartsWith(kanaRelationship[i, k]) && kanaRelationship[i, k].Length > longestMatch) 
                         {
-                            longestMatchCount = i;
+                            longestMatchRow = i;
                             longestMatch = kanaRelationship[i, k].Length;
                             // Only the first matching column of a row is taken; a longer match in
                             // a later column of the same row is skipped, though later rows can
@@ -124,23 +124,23 @@ namespace Knuckles
                 }
                 else 
                 {
-                    returnWord += kanaRelationship[longestMatchCount, 0];
+                    returnWord += kanaRelationship[longestMatchRow, 0];
                     word = word.Substring(longestMatch);
                 }
             }
 
             Console.WriteLine(returnWord);
 
-            int set;
-            while((set = returnWord.IndexOf('\u3063')) >= 0)
+            int pos;
+            while((pos = returnWord.IndexOf('\u3063')) >= 0)
             {
-                if (set == returnWord.Length - 1)
+                if (pos == returnWord.Length - 1)
                 {
-                    returnWord = returnWord.Remove(set, 1) + "t";
+                    returnWord = returnWord.Remove(pos, 1) + "t";
                 }
                 else
                 {
-                    returnWord = returnWord.Substring(0, set) + returnWord.Substring(set + 1, 1) + returnWord.Substring(set + 1);
+                    returnWord = returnWord.Substring(0, pos) + returnWord.Substring(pos + 1, 1) + returnWord.Substring(pos + 1);
                 }
             }
             Console.WriteLine(returnWord);

@@ -175,7 +175,7 @@ namespace Knuckles
 				} while(tr.Peek() > -1);
 
 				// Pad extra entries
-				for(;i<700; i++)
+				for(;i<Game.MIN_VOCABULARY; i++)
 				{
 					wordList.Add(new Word("???", new string[] {"???"},
 								   WordTyp.Other));
@@ -236,40 +236,40 @@ namespace Knuckles
 			noWords = verbs.Length + nouns.Length + adjEtc.Length;
 
 			Word[] words = new Word[noWords];
-			int k;
-			int l;
-			int m;
-			// k starts at 2 so the first increment wraps it to 0. The order is verb, noun, other;
+			int category;
+			int nextVerb;
+			int nextNoun;
+			// category starts at 2 so the first increment wraps it to 0. The order is verb, noun, other;
 			// for example 2 verbs, 3 nouns and 1 other give V N O V N N.
-			k = 2;
-			l = 0;
-			m = 0;
-			int n = 0;
+			category = 2;
+			nextVerb = 0;
+			nextNoun = 0;
+			int nextOther = 0;
 			for(int i=0; i<noWords; i++)
 			{
-				if(k == 2)
-					k = 0;
+				if(category == 2)
+					category = 0;
 				else
-					k++;
+					category++;
 
-				if(k == 0 && l < verbs.Length)
+				if(category == 0 && nextVerb < verbs.Length)
 				{
-					words[i] = verbs[l];
-					l++;
+					words[i] = verbs[nextVerb];
+					nextVerb++;
 					continue;
 				}
 
-				if(k == 1 && m < nouns.Length)
+				if(category == 1 && nextNoun < nouns.Length)
 				{
-					words[i] = nouns[m];
-					m++;
+					words[i] = nouns[nextNoun];
+					nextNoun++;
 					continue;
 				}
 
-				if(k == 2 && n < adjEtc.Length)
+				if(category == 2 && nextOther < adjEtc.Length)
 				{
-					words[i] = adjEtc[n];
-					n++;
+					words[i] = adjEtc[nextOther];
+					nextOther++;
 					continue;
 				}
 
