@@ -22,21 +22,21 @@ namespace Knuckles
 
 		#region Windows Forms components
 		private MainMenu mainMenu1;
-		private MenuItem menuItem4;
-		private MenuItem menuItem5;
-		private MenuItem menuItem6;
-		private MenuItem menuItem7;
-		private MenuItem menuItem8;
-		private MenuItem menuItem9;
-		private MenuItem menuItem12;
+		private MenuItem mnuFileSeparator1;
+		private MenuItem mnuExit;
+		private MenuItem mnuHelp;
+		private MenuItem mnuHelpContents;
+		private MenuItem mnuHelpSeparator;
+		private MenuItem mnuWebSite;
+		private MenuItem mnuFileSeparator2;
 		private Button btnDeleteCard;
 		private ListBox lbCards;
 		private GroupBox grpDetails;
 		private TextBox txtCardName;
 		private ToolTip toolTip1;
-		private GroupBox groupBox1;
+		private GroupBox grpResponses;
 		private ComboBox cbCardType;
-		private Label label3;
+		private Label lblType;
 		private Button btnInsertCard;
 		private Button btnAddCard;
 		private ListBox lbMeanings;
@@ -56,14 +56,14 @@ namespace Knuckles
 		private MenuItem mnuProperties;
 		private Button btnCardToBottom;
 		private Button btnCardToTop;
-		private MenuItem menuItem1;
-		private MenuItem menuItem10;
+		private MenuItem mnuListOrder;
+		private MenuItem mnuCards;
 		private MenuItem mnuListRandomise;
 		private MenuItem mnuListReverse;
 		private MenuItem mnuCardsFlip;
 		private MenuItem mnuListValidate;
-		private MenuItem menuItem2;
-		private MenuItem menuItem3;
+		private MenuItem mnuListSeparator;
+		private MenuItem mnuListSearch;
 		private MenuItem mnuListAppend;
 		private MenuItem mnuListFind;
 		private MenuItem mnuListFindNext;
@@ -124,28 +124,28 @@ namespace Knuckles
 			this.mnuFile = new System.Windows.Forms.MenuItem();
 			this.mnuNew = new System.Windows.Forms.MenuItem();
 			this.mnuOpen = new System.Windows.Forms.MenuItem();
-			this.menuItem4 = new System.Windows.Forms.MenuItem();
+			this.mnuFileSeparator1 = new System.Windows.Forms.MenuItem();
 			this.mnuSave = new System.Windows.Forms.MenuItem();
 			this.mnuSaveAs = new System.Windows.Forms.MenuItem();
-			this.menuItem12 = new System.Windows.Forms.MenuItem();
-			this.menuItem5 = new System.Windows.Forms.MenuItem();
+			this.mnuFileSeparator2 = new System.Windows.Forms.MenuItem();
+			this.mnuExit = new System.Windows.Forms.MenuItem();
 			this.mnuList = new System.Windows.Forms.MenuItem();
 			this.mnuProperties = new System.Windows.Forms.MenuItem();
 			this.mnuListValidate = new System.Windows.Forms.MenuItem();
-			this.menuItem2 = new System.Windows.Forms.MenuItem();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
+			this.mnuListSeparator = new System.Windows.Forms.MenuItem();
+			this.mnuListOrder = new System.Windows.Forms.MenuItem();
 			this.mnuListRandomise = new System.Windows.Forms.MenuItem();
 			this.mnuListReverse = new System.Windows.Forms.MenuItem();
-			this.menuItem10 = new System.Windows.Forms.MenuItem();
+			this.mnuCards = new System.Windows.Forms.MenuItem();
 			this.mnuCardsFlip = new System.Windows.Forms.MenuItem();
-			this.menuItem3 = new System.Windows.Forms.MenuItem();
+			this.mnuListSearch = new System.Windows.Forms.MenuItem();
 			this.mnuListFind = new System.Windows.Forms.MenuItem();
 			this.mnuListFindNext = new System.Windows.Forms.MenuItem();
 			this.mnuListAppend = new System.Windows.Forms.MenuItem();
-			this.menuItem6 = new System.Windows.Forms.MenuItem();
-			this.menuItem7 = new System.Windows.Forms.MenuItem();
-			this.menuItem8 = new System.Windows.Forms.MenuItem();
-			this.menuItem9 = new System.Windows.Forms.MenuItem();
+			this.mnuHelp = new System.Windows.Forms.MenuItem();
+			this.mnuHelpContents = new System.Windows.Forms.MenuItem();
+			this.mnuHelpSeparator = new System.Windows.Forms.MenuItem();
+			this.mnuWebSite = new System.Windows.Forms.MenuItem();
 			this.btnInsertCard = new System.Windows.Forms.Button();
 			this.btnDeleteCard = new System.Windows.Forms.Button();
 			this.btnMoveCardUp = new System.Windows.Forms.Button();
@@ -155,9 +155,9 @@ namespace Knuckles
 			this.btnFile = new System.Windows.Forms.Button();
 			this.pbCardImage = new System.Windows.Forms.PictureBox();
 			this.cbImageCard = new System.Windows.Forms.CheckBox();
-			this.label3 = new System.Windows.Forms.Label();
+			this.lblType = new System.Windows.Forms.Label();
 			this.cbCardType = new System.Windows.Forms.ComboBox();
-			this.groupBox1 = new System.Windows.Forms.GroupBox();
+			this.grpResponses = new System.Windows.Forms.GroupBox();
 			this.btnMoveMeaningDown = new System.Windows.Forms.Button();
 			this.btnMoveMeaningUp = new System.Windows.Forms.Button();
 			this.btnDeleteMeaning = new System.Windows.Forms.Button();
@@ -171,7 +171,7 @@ namespace Knuckles
 			this.btnCardToBottom = new System.Windows.Forms.Button();
 			this.btnCardToTop = new System.Windows.Forms.Button();
 			this.grpDetails.SuspendLayout();
-			this.groupBox1.SuspendLayout();
+			this.grpResponses.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// mainMenu1
@@ -179,7 +179,7 @@ namespace Knuckles
 			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																					  this.mnuFile,
 																					  this.mnuList,
-																					  this.menuItem6});
+																					  this.mnuHelp});
 			// 
 			// mnuFile
 			// 
@@ -187,11 +187,11 @@ namespace Knuckles
 			this.mnuFile.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																					this.mnuNew,
 																					this.mnuOpen,
-																					this.menuItem4,
+																					this.mnuFileSeparator1,
 																					this.mnuSave,
 																					this.mnuSaveAs,
-																					this.menuItem12,
-																					this.menuItem5});
+																					this.mnuFileSeparator2,
+																					this.mnuExit});
 			this.mnuFile.Text = "&File";
 			// 
 			// mnuNew
@@ -208,10 +208,10 @@ namespace Knuckles
 			this.mnuOpen.Text = "&Open...";
 			this.mnuOpen.Click += new System.EventHandler(this.mnuOpen_Click);
 			// 
-			// menuItem4
+			// mnuFileSeparator1
 			// 
-			this.menuItem4.Index = 2;
-			this.menuItem4.Text = "-";
+			this.mnuFileSeparator1.Index = 2;
+			this.mnuFileSeparator1.Text = "-";
 			// 
 			// mnuSave
 			// 
@@ -226,16 +226,16 @@ namespace Knuckles
 			this.mnuSaveAs.Text = "Save &As...";
 			this.mnuSaveAs.Click += new System.EventHandler(this.mnuSaveAs_Click);
 			// 
-			// menuItem12
+			// mnuFileSeparator2
 			// 
-			this.menuItem12.Index = 5;
-			this.menuItem12.Text = "-";
+			this.mnuFileSeparator2.Index = 5;
+			this.mnuFileSeparator2.Text = "-";
 			// 
-			// menuItem5
+			// mnuExit
 			// 
-			this.menuItem5.Index = 6;
-			this.menuItem5.Text = "E&xit";
-			this.menuItem5.Click += new System.EventHandler(this.menuItem5_Click);
+			this.mnuExit.Index = 6;
+			this.mnuExit.Text = "E&xit";
+			this.mnuExit.Click += new System.EventHandler(this.mnuExit_Click);
 			// 
 			// mnuList
 			// 
@@ -243,10 +243,10 @@ namespace Knuckles
 			this.mnuList.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																					this.mnuProperties,
 																					this.mnuListValidate,
-																					this.menuItem2,
-																					this.menuItem1,
-																					this.menuItem10,
-																					this.menuItem3,
+																					this.mnuListSeparator,
+																					this.mnuListOrder,
+																					this.mnuCards,
+																					this.mnuListSearch,
 																					this.mnuListAppend});
 			this.mnuList.Text = "&List";
 			// 
@@ -262,18 +262,18 @@ namespace Knuckles
 			this.mnuListValidate.Text = "&Validate...";
 			this.mnuListValidate.Click += new System.EventHandler(this.mnuListValidate_Click);
 			// 
-			// menuItem2
+			// mnuListSeparator
 			// 
-			this.menuItem2.Index = 2;
-			this.menuItem2.Text = "-";
+			this.mnuListSeparator.Index = 2;
+			this.mnuListSeparator.Text = "-";
 			// 
-			// menuItem1
+			// mnuListOrder
 			// 
-			this.menuItem1.Index = 3;
-			this.menuItem1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.mnuListOrder.Index = 3;
+			this.mnuListOrder.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																					  this.mnuListRandomise,
 																					  this.mnuListReverse});
-			this.menuItem1.Text = "&Order";
+			this.mnuListOrder.Text = "&Order";
 			// 
 			// mnuListRandomise
 			// 
@@ -287,12 +287,12 @@ namespace Knuckles
 			this.mnuListReverse.Text = "Re&verse";
 			this.mnuListReverse.Click += new System.EventHandler(this.mnuListReverse_Click);
 			// 
-			// menuItem10
+			// mnuCards
 			// 
-			this.menuItem10.Index = 4;
-			this.menuItem10.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.mnuCards.Index = 4;
+			this.mnuCards.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																					   this.mnuCardsFlip});
-			this.menuItem10.Text = "&Cards";
+			this.mnuCards.Text = "&Cards";
 			// 
 			// mnuCardsFlip
 			// 
@@ -300,13 +300,13 @@ namespace Knuckles
 			this.mnuCardsFlip.Text = "&Flip";
 			this.mnuCardsFlip.Click += new System.EventHandler(this.mnuCardsFlip_Click);
 			// 
-			// menuItem3
+			// mnuListSearch
 			// 
-			this.menuItem3.Index = 5;
-			this.menuItem3.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.mnuListSearch.Index = 5;
+			this.mnuListSearch.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																					  this.mnuListFind,
 																					  this.mnuListFindNext});
-			this.menuItem3.Text = "&Search";
+			this.mnuListSearch.Text = "&Search";
 			// 
 			// mnuListFind
 			// 
@@ -328,32 +328,32 @@ namespace Knuckles
 			this.mnuListAppend.Text = "&Append...";
 			this.mnuListAppend.Click += new System.EventHandler(this.mnuListAppend_Click);
 			// 
-			// menuItem6
+			// mnuHelp
 			// 
-			this.menuItem6.Index = 2;
-			this.menuItem6.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					  this.menuItem7,
-																					  this.menuItem8,
-																					  this.menuItem9});
-			this.menuItem6.Text = "&Help";
+			this.mnuHelp.Index = 2;
+			this.mnuHelp.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																					  this.mnuHelpContents,
+																					  this.mnuHelpSeparator,
+																					  this.mnuWebSite});
+			this.mnuHelp.Text = "&Help";
 			// 
-			// menuItem7
+			// mnuHelpContents
 			// 
-			this.menuItem7.Index = 0;
-			this.menuItem7.Shortcut = System.Windows.Forms.Shortcut.F1;
-			this.menuItem7.Text = "&Contents...";
-			this.menuItem7.Click += new System.EventHandler(this.menuItem7_Click);
+			this.mnuHelpContents.Index = 0;
+			this.mnuHelpContents.Shortcut = System.Windows.Forms.Shortcut.F1;
+			this.mnuHelpContents.Text = "&Contents...";
+			this.mnuHelpContents.Click += new System.EventHandler(this.mnuHelpContents_Click);
 			// 
-			// menuItem8
+			// mnuHelpSeparator
 			// 
-			this.menuItem8.Index = 1;
-			this.menuItem8.Text = "-";
+			this.mnuHelpSeparator.Index = 1;
+			this.mnuHelpSeparator.Text = "-";
 			// 
-			// menuItem9
+			// mnuWebSite
 			// 
-			this.menuItem9.Index = 2;
-			this.menuItem9.Text = "DranoNo &Web-Site...";
-			this.menuItem9.Click += new System.EventHandler(this.menuItem9_Click);
+			this.mnuWebSite.Index = 2;
+			this.mnuWebSite.Text = "DranoNo &Web-Site...";
+			this.mnuWebSite.Click += new System.EventHandler(this.mnuWebSite_Click);
 			// 
 			// btnInsertCard
 			// 
@@ -401,9 +401,9 @@ namespace Knuckles
 																					 this.btnFile,
 																					 this.pbCardImage,
 																					 this.cbImageCard,
-																					 this.label3,
+																					 this.lblType,
 																					 this.cbCardType,
-																					 this.groupBox1,
+																					 this.grpResponses,
 																					 this.lbFileName,
 																					 this.txtCardName});
 			this.grpDetails.Location = new System.Drawing.Point(264, 8);
@@ -441,15 +441,15 @@ namespace Knuckles
 			this.cbImageCard.Text = "Image Card";
 			this.cbImageCard.CheckedChanged += new System.EventHandler(this.cbImageCard_CheckedChanged);
 			// 
-			// label3
+			// lblType
 			// 
-			this.label3.BackColor = System.Drawing.Color.Transparent;
-			this.label3.Location = new System.Drawing.Point(8, 56);
-			this.label3.Name = "label3";
-			this.label3.Size = new System.Drawing.Size(40, 16);
-			this.label3.TabIndex = 5;
-			this.label3.Text = "Type";
-			this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.lblType.BackColor = System.Drawing.Color.Transparent;
+			this.lblType.Location = new System.Drawing.Point(8, 56);
+			this.lblType.Name = "lblType";
+			this.lblType.Size = new System.Drawing.Size(40, 16);
+			this.lblType.TabIndex = 5;
+			this.lblType.Text = "Type";
+			this.lblType.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// cbCardType
 			// 
@@ -461,22 +461,22 @@ namespace Knuckles
 			this.cbCardType.TabIndex = 3;
 			this.cbCardType.SelectedIndexChanged += new System.EventHandler(this.cbCardType_SelectedIndexChanged);
 			// 
-			// groupBox1
+			// grpResponses
 			// 
-			this.groupBox1.Controls.AddRange(new System.Windows.Forms.Control[] {
+			this.grpResponses.Controls.AddRange(new System.Windows.Forms.Control[] {
 																					this.btnMoveMeaningDown,
 																					this.btnMoveMeaningUp,
 																					this.btnDeleteMeaning,
 																					this.btnInsertMeaning,
 																					this.btnAddMeaning,
 																					this.lbMeanings});
-			this.groupBox1.Location = new System.Drawing.Point(16, 104);
-			this.groupBox1.Name = "groupBox1";
-			this.groupBox1.Size = new System.Drawing.Size(248, 184);
-			this.groupBox1.TabIndex = 5;
-			this.groupBox1.TabStop = false;
-			this.groupBox1.Text = "Responses";
-			this.toolTip1.SetToolTip(this.groupBox1, "The meanings that correspond to the given Card Name.");
+			this.grpResponses.Location = new System.Drawing.Point(16, 104);
+			this.grpResponses.Name = "grpResponses";
+			this.grpResponses.Size = new System.Drawing.Size(248, 184);
+			this.grpResponses.TabIndex = 5;
+			this.grpResponses.TabStop = false;
+			this.grpResponses.Text = "Responses";
+			this.toolTip1.SetToolTip(this.grpResponses, "The meanings that correspond to the given Card Name.");
 			// 
 			// btnMoveMeaningDown
 			// 
@@ -596,18 +596,18 @@ namespace Knuckles
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.VocabForm_Closing);
 			this.Load += new System.EventHandler(this.VocabForm_Load);
 			this.grpDetails.ResumeLayout(false);
-			this.groupBox1.ResumeLayout(false);
+			this.grpResponses.ResumeLayout(false);
 			this.ResumeLayout(false);
 
 		}
 		#endregion
 
-		private void menuItem9_Click(object sender, System.EventArgs e)
+		private void mnuWebSite_Click(object sender, System.EventArgs e)
 		{
 			System.Diagnostics.Process.Start("IExplore", "http://vocab-site.example/");
 		}
 
-		private void menuItem5_Click(object sender, System.EventArgs e)
+		private void mnuExit_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
 		}
@@ -1033,12 +1033,12 @@ namespace Knuckles
 			// Mark as changed
 			this.mnuSave.Enabled= true;
 			int index= this.lbCards.SelectedIndex;
-			object card= this.lbCards.Items[index];
-			object cards= this.cards[index];
+			object line= this.lbCards.Items[index];
+			object card= this.cards[index];
 			this.lbCards.Items.RemoveAt(index);
 			this.cards.RemoveAt(index);
-			this.lbCards.Items.Insert(index-1, card);
-			this.cards.Insert(index-1, cards);
+			this.lbCards.Items.Insert(index-1, line);
+			this.cards.Insert(index-1, card);
 			this.callCardIndex= false;
 			this.lbCards.SelectedIndex= index-1;
 			this.GenerateCards(index-1, index+1);
@@ -1054,12 +1054,12 @@ namespace Knuckles
 			// Mark as changed
 			this.mnuSave.Enabled= true;
 			int index= this.lbCards.SelectedIndex;
-			object card= this.lbCards.Items[index];
-			object cards= this.cards[index];
+			object line= this.lbCards.Items[index];
+			object card= this.cards[index];
 			this.lbCards.Items.RemoveAt(index);
 			this.cards.RemoveAt(index);
-			this.lbCards.Items.Insert(index+1, card);
-			this.cards.Insert(index+1, cards);
+			this.lbCards.Items.Insert(index+1, line);
+			this.cards.Insert(index+1, card);
 			this.callCardIndex= false;
 			this.lbCards.SelectedIndex= index+1;
 			this.GenerateCards(index, index+2);
@@ -1407,8 +1407,8 @@ namespace Knuckles
 			// Remember information about the current list
 			// This might do something about memory if the list is 
 			//	pretty large, but who cares
-			ArrayList cards= new ArrayList(this.cards);
-			string listName= this.listName;
+			ArrayList oldCards= new ArrayList(this.cards);
+			string oldListName= this.listName;
 			// The discard prompt comes after a file is chosen, so cancelling the dialog never asks
 			// it.
 			if(openFileDialog.ShowDialog() == DialogResult.OK)
@@ -1467,10 +1467,10 @@ namespace Knuckles
 					// the same number of placeholders.
 					MessageBox.Show("Not a valid China Land vocabulary file.", "Error :(");
 					// Restore old data structures
-					this.cards= cards;
-					this.listName= listName;
+					this.cards= oldCards;
+					this.listName= oldListName;
 					lbCards.Items.Clear();
-					for(int i= 0; i < cards.Count; i++)
+					for(int i= 0; i < oldCards.Count; i++)
 					{
 						lbCards.Items.Add("");
 					}
@@ -1486,7 +1486,7 @@ namespace Knuckles
 
 		}
 
-		private void menuItem7_Click(object sender, System.EventArgs e)
+		private void mnuHelpContents_Click(object sender, System.EventArgs e)
 		{
 			// I wish there was a way to point at a specific page in the help file, 
 			// but there doesn't seem to be one.
@@ -1500,12 +1500,12 @@ namespace Knuckles
 			// Mark as changed
 			this.mnuSave.Enabled= true;
 			int index= this.lbCards.SelectedIndex;
-			object card= this.lbCards.Items[index];
-			object cards= this.cards[index];
+			object line= this.lbCards.Items[index];
+			object card= this.cards[index];
 			this.lbCards.Items.RemoveAt(index);
 			this.cards.RemoveAt(index);
-			this.lbCards.Items.Insert(0, card);
-			this.cards.Insert(0, cards);
+			this.lbCards.Items.Insert(0, line);
+			this.cards.Insert(0, card);
 			this.callCardIndex= false;
 			this.lbCards.SelectedIndex= 0;
 			// Every line from 0 to the old position shifts down by one, so all of them are
@@ -1520,12 +1520,12 @@ namespace Knuckles
 			// Mark as changed
 			this.mnuSave.Enabled= true;
 			int index= this.lbCards.SelectedIndex;
-			object card= this.lbCards.Items[index];
-			object cards= this.cards[index];
+			object line= this.lbCards.Items[index];
+			object card= this.cards[index];
 			this.lbCards.Items.RemoveAt(index);
 			this.cards.RemoveAt(index);
-			this.lbCards.Items.Add(card);
-			this.cards.Add(cards);
+			this.lbCards.Items.Add(line);
+			this.cards.Add(card);
 			this.callCardIndex= false;
 			this.lbCards.SelectedIndex= this.lbCards.Items.Count-1;
 			// Every card after the old position moved up by one, so the range runs to the end.
@@ -1692,7 +1692,7 @@ namespace Knuckles
 			openFileDialog.FileName = "ChinaVocab01";
 			// This might do something about memory if the list is 
 			//	pretty large, but who cares
-			ArrayList cards= new ArrayList(this.cards);
+			ArrayList oldCards= new ArrayList(this.cards);
 			if(openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				TextReader r= null;
@@ -1734,7 +1734,7 @@ namespace Knuckles
 					}
 					MessageBox.Show("Not a valid China Land vocabulary file.", "Error :(");
 					// Restore old data structures
-					this.cards= cards;
+					this.cards= oldCards;
 					this.lbCards.Items.Clear();
 					for(int i= 0; i < this.cards.Count; i++)
 					{
