@@ -50,20 +50,20 @@ namespace Knuckles
                                         case 41:
                                                 // Example: a 24-pixel-wide sprite gives X = 256 +
                                                 // (32 - 24) / 2 = 260.
-                                                player.X = 256 + (32 - player.Rectangle.Width) / 2;
-                                                player.Y = 160 + (32 - player.Rectangle.Height) / 2;
+                                                player.X = 256 + (TILE_WIDTH - player.Rectangle.Width) / 2;
+                                                player.Y = 160 + (TILE_HEIGHT - player.Rectangle.Height) / 2;
                                                 player.Direction = (int)GameCharacter.Dir.Up;
                                                 break;
                                         case 53:
-                                                player.X = 96 + (32 - player.Rectangle.Width) / 2;
-                                                player.Y = 160 + (32 - player.Rectangle.Height) / 2;
+                                                player.X = 96 + (TILE_WIDTH - player.Rectangle.Width) / 2;
+                                                player.Y = 160 + (TILE_HEIGHT - player.Rectangle.Height) / 2;
                                                 player.Direction = (int)GameCharacter.Dir.Up;
                                                 break;
                                         // Every inn map except 41 and 53 puts the exit tile at
                                         // column 1, row 5.
                                         default:
-                                                player.X = 32 + (32 - player.Rectangle.Width) / 2;
-                                                player.Y = 160 + (32 - player.Rectangle.Height) / 2;
+                                                player.X = 32 + (TILE_WIDTH - player.Rectangle.Width) / 2;
+                                                player.Y = 160 + (TILE_HEIGHT - player.Rectangle.Height) / 2;
                                                 player.Direction = (int)GameCharacter.Dir.Up;
                                                 break;
                                 }

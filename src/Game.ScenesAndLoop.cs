@@ -210,8 +210,8 @@ namespace Knuckles {
                         // This centres the sprite horizontally in the 32-pixel tile at 224, then
                         // adds 7. Example: a width of 20 gives 224 + 6 + 7 = 237. Line 192 does
                         // the same centring vertically in the tile at 160.
-                        player.X = 224 + (32 - player.Rectangle.Width) / 2 + 7;
-                        player.Y = 160 + (32 - player.Rectangle.Height) / 2;
+                        player.X = 224 + (TILE_WIDTH - player.Rectangle.Width) / 2 + 7;
+                        player.Y = 160 + (TILE_HEIGHT - player.Rectangle.Height) / 2;
                         worldState = WorldSta.Chatting;
                         player.ChattingWith = -1;
                         chatPage = 0;
@@ -235,24 +235,24 @@ namespace Knuckles {
                     case 2:
                         // The target Y is the centred position in the tile row at 480, using the
                         // same (32 - size) / 2 centring as at the start of this scene.
-                        if (player.Y + player.Speed < 480 + (32 - player.Rectangle.Height) / 2) {
+                        if (player.Y + player.Speed < 480 + (TILE_HEIGHT - player.Rectangle.Height) / 2) {
                             player.Direction = GamePlayer.DOWN;
                             player.State = (int)GameCharacter.Sta.Walking;
                             player.Y += player.Speed;
                         } else {
                             player.Direction = GamePlayer.RIGHT;
-                            player.Y = 480 + (32 - player.Rectangle.Height) / 2;
+                            player.Y = 480 + (TILE_HEIGHT - player.Rectangle.Height) / 2;
                             cutSceneCounter = 3;
                         }
                         break;
                     case 3:
-                        if (player.X + player.Speed < 448 + (32 - player.Rectangle.Width) / 2) {
+                        if (player.X + player.Speed < 448 + (TILE_WIDTH - player.Rectangle.Width) / 2) {
                             player.Direction = GamePlayer.RIGHT;
                             player.State = (int)GameCharacter.Sta.Walking;
                             player.X += player.Speed;
                         } else {
                             player.State = (int)GameCharacter.Sta.Standing;
-                            player.X = 448 + (32 - player.Rectangle.Width) / 2;
+                            player.X = 448 + (TILE_WIDTH - player.Rectangle.Width) / 2;
                             cutSceneCounter = 4;
                         }
                         break;
