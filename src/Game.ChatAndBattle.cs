@@ -258,8 +258,8 @@ namespace Knuckles
 		}
 
 		/// <summary>
-		/// When the player is ChinaKnuckles, the Player moods use indices 3 to 5 instead of 0 to 2. Types
-		/// without a case return null, and ShowChat then draws no portrait.
+		/// When the player is ChinaKnuckles, the Player moods use indices 3 to 5 instead of 0 to 2.
+		/// Types without a case return null, and ShowChat then draws no portrait.
 		/// </summary>
 		private Bitmap GetChatPic(ChatType type)
 		{

@@ -25,9 +25,9 @@ namespace Knuckles
 					GameNPCs = new GameNPC[15];
 					GameNPCs[11] = new GameNPC(962,505,GameCharacter.Typ.ObjectBonus01,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Up);
-					// The bonus is made Invisible once gameFlags[4] is set, so a bonus already taken keeps
-					// that state when the area is rebuilt. Each bonus item in this method has its
-					// own flag index. Reusing an index would tie two items together.
+					// The bonus is made Invisible once gameFlags[4] is set, so a bonus already
+					// taken keeps that state when the area is rebuilt. Each bonus item in this
+					// method has its own flag index. Reusing an index would tie two items together.
 					if(gameFlags[4])
 						GameNPCs[11].State = (int)GameCharacter.Sta.Invisible;
 					GameNPCs[0] = new GameNPC(896,832,GameCharacter.Typ.Chao,
@@ -96,8 +96,8 @@ namespace Knuckles
 
 				case 8:
 					// Once gameFlags[1] is set, this area gets a zero-length array instead of a
-					// Sonic made Invisible. Any code reading GameNPCs has to cope with an empty array
-					// here and in the default case.
+					// Sonic made Invisible. Any code reading GameNPCs has to cope with an empty
+					// array here and in the default case.
 					if (!gameFlags[1]) 
 					{
 						GameNPCs = new GameNPC[1];
@@ -382,9 +382,9 @@ namespace Knuckles
 						GameCharacter.Sta.Walking,GameCharacter.Dir.Left);
 					GameNPCs[1] = new GameNPC(416,128,GameCharacter.Typ.LeftRightChaoPink,
 						GameCharacter.Sta.Walking,GameCharacter.Dir.Right);
-					// Both entries are hidden once gameValues[7] reaches 5. The same ">= 5" threshold
-					// is used in areas 51 to 63, 67 and 68, so changing it here alone would leave
-					// the story state inconsistent between areas.
+					// Both entries are hidden once gameValues[7] reaches 5. The same ">= 5"
+					// threshold is used in areas 51 to 63, 67 and 68, so changing it here alone
+					// would leave the story state inconsistent between areas.
 					if(gameValues[7] >= 5)
 					{		
 						GameNPCs[0].State = (int)GameCharacter.Sta.Invisible;
@@ -837,8 +837,8 @@ namespace Knuckles
 					GameNPCs = new GameNPC[1];
 					GameNPCs[0] = new GameNPC(256,32,GameCharacter.Typ.Sonic,
 						GameCharacter.Sta.Standing,GameCharacter.Dir.Right);
-					// Sonic is hidden and the tile is changed as soon as gameValues[7] reaches 1, the
-					// lowest threshold on that counter in this method.
+					// Sonic is hidden and the tile is changed as soon as gameValues[7] reaches 1,
+					// the lowest threshold on that counter in this method.
 					if(gameValues[7] >= 1)
 					{
 						// Writes 0 into the loaded tile map at [1,10], so the map data for this

@@ -1075,7 +1075,8 @@ namespace Knuckles
                         teleported = false;
                     break;
                 case 67:
-                    // Row 3 is the only exit handled here, and teleported is not cleared when it fails.
+                    // Row 3 is the only exit handled here, and teleported is not cleared when it
+                    // fails.
                     if(playerY == 3){
                         mapNo = 66;
                         player.X = 544 + (TILE_WIDTH - player.Rectangle.Width) / 2;

@@ -340,8 +340,8 @@ namespace Knuckles
 					for (int i = 0; i < toDisplay.Count; i++)
 					{
 						GameCharacter tempCh = (GameCharacter)toDisplay[i];
-						// Invisible characters and the -9999 screen coordinates mark characters that must not
-						// be drawn.
+						// Invisible characters and the -9999 screen coordinates mark characters
+						// that must not be drawn.
 						if (tempCh.State != (int)GameCharacter.Sta.Invisible && tempCh.ScreenX != -9999 && tempCh.ScreenY != -9999)
 							tempG.DrawImageUnscaled(tempCh.Show(), tempCh.ScreenX, tempCh.ScreenY);
 					}

@@ -239,8 +239,8 @@ namespace Knuckles
 			int category;
 			int nextVerb;
 			int nextNoun;
-			// category starts at 2 so the first increment wraps it to 0. The order is verb, noun, other;
-			// for example 2 verbs, 3 nouns and 1 other give V N O V N N.
+			// category starts at 2 so the first increment wraps it to 0. The order is verb, noun,
+			// other; for example 2 verbs, 3 nouns and 1 other give V N O V N N.
 			category = 2;
 			nextVerb = 0;
 			nextNoun = 0;
